@@ -1,0 +1,13 @@
+namespace ZENNETO
+{
+    /// <summary>
+    /// Delegate สำหรับ Dispaly ID Card
+    /// </summary>
+    public delegate void dlgDisplayCardInfo();
+
+    /// <summary>
+    /// Delegate สำหรับ Update StatusBar
+    /// </summary>
+    /// <param name="text">ข้อความที่ต้องการ Update</param>
+    public delegate void dlgUpdateStatusBar(string text);
+}
