@@ -27,9 +27,9 @@ namespace Utils
         /// <returns>程序执行的那目录(无最后斜杠),参数异常抛出Exception</returns>
         public static string getAppDir()
         {
-            // CodeBase names the running assembly's file. GetDirectoryName drops the file name and
-            // the trailing separator.
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            // CodeBase names the running assembly's file as a URI; its local path, less the file name
+            // and the trailing separator, is the folder.
+            return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         }
         /// <summary>
         /// 删除目录下指定文件名后的文件

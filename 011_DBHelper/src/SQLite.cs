@@ -6,7 +6,7 @@ using System.Data;
 
 namespace DBHelper
 {
-    public class SQLite
+    public partial class SQLite
     {
         /// <summary>
         /// 执行插入、修改、删除操作

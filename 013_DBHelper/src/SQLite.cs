@@ -16,7 +16,7 @@ namespace DBHelper
     /// <summary>
     /// Holds no fields, and every member is static, so an instance is never needed to call them.
     /// </summary>
-    public class SQLite
+    public partial class SQLite
     {
         public SQLite() { }
 

@@ -18,7 +18,7 @@ namespace Utils
         /// <returns></returns>
         public static string getAppDir()
         {
-            return Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            return Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         }
 
         /// <summary>
