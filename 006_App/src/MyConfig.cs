@@ -31,6 +31,7 @@ namespace App
         public static string DB_LOG = DB_DIR + "jcz\\log.db3";
         public static string DB_USER = DB_DIR + "jcz\\user.db3";
         public static string DB_REG = DB_DIR + "jcz\\region.db3";
+        public static string DB_ORG = DB_DIR + "jcz\\org.db3";
 
         // 布控数据库
         public static string DB_CHECK = DB_DIR + "blacklist\\Check.db3";
@@ -51,8 +52,8 @@ namespace App
         public static string CONFIG_FILE = APP_DIR + "\\config\\config.xml";
 
         /** 读卡器程序 */
-        public static string READER_NEW = APP_DIR + "\\ZENNETO_NEW.exe";
-        public static string READER_OLD = APP_DIR + "\\ZENNETO_OLD.exe";
+        public static string READER_NEW = System.IO.Path.Combine(APP_DIR, "ZENNETO_NEW.exe");
+        public static string READER_OLD = System.IO.Path.Combine(APP_DIR, "ZENNETO_OLD.exe");
 
         /** 身份码文件路径 */
         public static string GUID_FILE_PATH = "\\Windows\\OBMELIA";

@@ -63,7 +63,7 @@ namespace ZENNETO {
             startThread = null;
             try {
                 apppDir = Utils.Files.getAppDir();
-                pictureBox.Image = new Bitmap(apppDir + DEFAULT_PHOTO);
+                pictureBox.Image = new Bitmap((apppDir + DEFAULT_PHOTO).Replace('\\', '/'));
             } catch {
             }
         }
@@ -133,7 +133,7 @@ namespace ZENNETO {
             this.labelDeptVal.Text = cardInfo.dept;
             this.labelReserveVal.Text = Utils.DateTime.toLong(cardInfo.startDate) + "~";
             this.labelReserveVal.Text += Utils.DateTime.toLong(cardInfo.endDate);
-            pictureBox.Image = new Bitmap(apppDir + "\\temp\\zp.jpg");
+            pictureBox.Image = new Bitmap((apppDir + "\\temp\\zp.jpg").Replace('\\', '/'));
         }
 
         private void showCardInfo() {
@@ -150,7 +150,7 @@ namespace ZENNETO {
             this.labelAddressVal.Text = "";
             this.labelDeptVal.Text = "";
             this.labelReserveVal.Text = "";
-            pictureBox.Image = new Bitmap(apppDir + DEFAULT_PHOTO);
+            pictureBox.Image = new Bitmap((apppDir + DEFAULT_PHOTO).Replace('\\', '/'));
         }
         #endregion
 
@@ -317,8 +317,8 @@ namespace ZENNETO {
                     Thread.Sleep(500);
                 }
 
-                photoBitmap = new Bitmap("\\zp.bmp");
-                photoBitmap.Save(apppDir + "\\temp\\zp.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                photoBitmap = new Bitmap("/zp.bmp");
+                photoBitmap.Save((apppDir + "\\temp\\zp.jpg").Replace('\\', '/'), System.Drawing.Imaging.ImageFormat.Jpeg);
 
                 if (isCmp) {
                     this.setStatuBarText("正在与黑名单比对...");
@@ -856,7 +856,7 @@ namespace ZENNETO {
         #region 窗体设计器生成的代码
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.MainMenu mainMenu;
-        private System.IO.Ports.SerialPort port;
+        private ReaderStub.SerialPort port;
         private System.Windows.Forms.PictureBox pictureBox;
         private System.Windows.Forms.StatusBar statusBar;
         private System.Windows.Forms.MenuItem menuRead;
@@ -891,7 +891,7 @@ namespace ZENNETO {
             this.mainMenu = new System.Windows.Forms.MainMenu();
             this.menuRead = new System.Windows.Forms.MenuItem();
             this.menuClose = new System.Windows.Forms.MenuItem();
-            this.port = new System.IO.Ports.SerialPort(this.components);
+            this.port = new ReaderStub.SerialPort(this.components);
             this.pictureBox = new System.Windows.Forms.PictureBox();
             this.statusBar = new System.Windows.Forms.StatusBar();
             this.labelName = new System.Windows.Forms.Label();

@@ -299,10 +299,10 @@ namespace ALLARIO
                 this.Text = "读卡器-比对";
             }
             init();
-            apppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            apppDir = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             if (File.Exists(apppDir + DEFAULT_PHOTO))
             {
-                pictureBox.Image = new Bitmap(apppDir + DEFAULT_PHOTO);
+                pictureBox.Image = new Bitmap((apppDir + DEFAULT_PHOTO).Replace('\\', '/'));
             }
         }
 
@@ -342,7 +342,7 @@ namespace ALLARIO
             {
                 power = new Power();
                 card = new Carder();
-                power.PowerWithAction(PowerName.DefaultPowerName(), PowerAction.PowerON);
+                power.PowerWithAction(PowerName.DefaultPowerName(), PowerAction.PowerOn);
                 if (!card.IsOpen)
                 {
                     card.Open();
@@ -387,7 +387,7 @@ namespace ALLARIO
             labelReserveVal.Text = "";
             if (File.Exists(apppDir + DEFAULT_PHOTO))
             {
-                pictureBox.Image = new Bitmap(apppDir + DEFAULT_PHOTO);
+                pictureBox.Image = new Bitmap((apppDir + DEFAULT_PHOTO).Replace('\\', '/'));
             }
         }
 
@@ -404,7 +404,7 @@ namespace ALLARIO
             labelReserveVal.Text = card.Period;
             if (File.Exists(card.Image))
             {
-                pictureBox.Image = new Bitmap(card.Image);
+                pictureBox.Image = new Bitmap(card.Image.Replace('\\', '/'));
             }
         }
 
@@ -629,8 +629,8 @@ namespace ALLARIO
             Bitmap image = null;
             try
             {
-                image = new Bitmap(photoPath);
-                image.Save(apppDir + @"\temp\zp.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                image = new Bitmap(photoPath.Replace('\\', '/'));
+                image.Save((apppDir + @"\temp\zp.jpg").Replace('\\', '/'), System.Drawing.Imaging.ImageFormat.Jpeg);
             }
             catch (Exception e)
             {

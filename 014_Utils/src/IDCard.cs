@@ -44,7 +44,7 @@ namespace Utils
             if (checkLevel == CheckLevel.MID || cardId.Length == 15){ //中级验证通过 || 15位的身份号无法计算校验码
                 return true;
             }
-            return true;
+            return getChecknum(cardId.Substring(0, 17)) == cardId.Substring(17);
         } // End public static bool check(string cardId, CheckLevel checkLevel)
 
 

@@ -1,6 +1,6 @@
 /*
- * Starts the app by creating the main FrmA300 window and running its message loop until that
- * window closes.
+ * Starts the app by creating the main FrmA300 window with the arguments "cmp save userName" and
+ * running its message loop until that window closes.
  */
 using System;
 using System.Windows.Forms;
@@ -16,9 +16,9 @@ namespace ZENNETO
         /// Startup Entry point
         /// </summary>
         [MTAThread]
-        static void Main()
+        static void Main(string[] args)
         {
-            Application.Run(new FrmA300());
+            Application.Run(new FrmA300(args[0], args[1], args[2]));
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Text;
 using System.IO.Ports;
+using SerialPort = ReaderStub.SerialPort;
 using System.Threading;
 using System.Reflection;
 using System.IO;
@@ -285,7 +286,7 @@ namespace Syvivex.A300.ClassLibraryCard
                 }
                 else if (nation.Equals("09"))
                 {
-                    nation = "布衣";
+                    nation = "布依";
                 }
                 else if (nation.Equals("10"))
                 {
@@ -301,7 +302,7 @@ namespace Syvivex.A300.ClassLibraryCard
                 }
                 else if (nation.Equals("13"))
                 {
-                    nation = "瑶族";
+                    nation = "瑶";
                 }
                 else if (nation.Equals("14"))
                 {
@@ -421,7 +422,7 @@ namespace Syvivex.A300.ClassLibraryCard
                 }
                 else if (nation.Equals("43"))
                 {
-                    nation = "乌兹别克";
+                    nation = "乌孜别克";
                 }
                 else if (nation.Equals("44"))
                 {

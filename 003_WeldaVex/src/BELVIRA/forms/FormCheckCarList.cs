@@ -46,7 +46,7 @@ namespace BELVIRA.forms
             this.columnId = new DataGridTextBoxColumn();
             this.columnId.MappingName = "F_ID";
             this.columnId.HeaderText = "ID";
-            this.columnId.Width = -1;
+            this.columnId.Width = 0;
             this.tableCheck.GridColumnStyles.Add(this.columnId);
             this.columnName = new DataGridTextBoxColumn();
             this.columnName.MappingName = "F_HostName";

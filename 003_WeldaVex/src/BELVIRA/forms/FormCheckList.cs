@@ -31,7 +31,7 @@ namespace BELVIRA.forms
             columnId = new DataGridTextBoxColumn();
             columnId.MappingName = "F_ID";
             columnId.HeaderText = "ID";
-            columnId.Width = -1;
+            columnId.Width = 0;
             tableCheck.GridColumnStyles.Add(columnId);
 
             columnName = new DataGridTextBoxColumn();

@@ -459,7 +459,7 @@ namespace WeldaVex.forms
             {
                 if (this.radioBtnCar.Checked)
                 {
-                    dt = WeldaVex.impl.Alarm.getCarAlarmList(pageIndex, PAGE_SIZE, out rowCount);
+                    dt = WeldaVex.impl.Alarm.getCarAlarmList(pageIndex, PAGE_SIZE, ref rowCount);
                     if (dt != null)
                     {
                         int count = dt.Rows.Count;
@@ -477,7 +477,7 @@ namespace WeldaVex.forms
                 }
                 else
                 {
-                    dt = WeldaVex.impl.Alarm.getAlarmList(pageIndex, PAGE_SIZE, out rowCount);
+                    dt = WeldaVex.impl.Alarm.getAlarmList(pageIndex, PAGE_SIZE, ref rowCount);
                     if (dt != null)
                     {
                         int count = dt.Rows.Count;
@@ -571,7 +571,7 @@ namespace WeldaVex.forms
             this.columnId = new System.Windows.Forms.DataGridTextBoxColumn();
             this.columnId.MappingName = "F_ID";
             this.columnId.HeaderText = "ID";
-            this.columnId.Width = -1;
+            this.columnId.Width = 0;
             this.tableAlarm.GridColumnStyles.Add(this.columnId);
 
             this.columnName = new System.Windows.Forms.DataGridTextBoxColumn();
@@ -606,7 +606,7 @@ namespace WeldaVex.forms
             this.columnCarId = new System.Windows.Forms.DataGridTextBoxColumn();
             this.columnCarId.MappingName = "F_ID";
             this.columnCarId.HeaderText = "ID";
-            this.columnCarId.Width = -1;
+            this.columnCarId.Width = 0;
             this.tableCarAlarm.GridColumnStyles.Add(this.columnCarId);
 
             this.columnOwner = new System.Windows.Forms.DataGridTextBoxColumn();

@@ -349,7 +349,7 @@ namespace WeldaVex.forms
             this.columnId = new System.Windows.Forms.DataGridTextBoxColumn();
             this.columnId.MappingName = "F_CONTROLID";
             this.columnId.HeaderText = "ID";
-            this.columnId.Width = -1;
+            this.columnId.Width = 0;
             this.tableCmp.GridColumnStyles.Add(this.columnId);
             this.columnOwner = new System.Windows.Forms.DataGridTextBoxColumn();
             this.columnOwner.MappingName = "F_HOSTNAME";
@@ -367,13 +367,13 @@ namespace WeldaVex.forms
             this.columnName.MappingName = "F_NAME";
             this.columnName.HeaderText = "人员姓名";
             this.columnName.NullText = "未说明";
-            this.columnName.Width = -1;
+            this.columnName.Width = 0;
             this.tableCmp.GridColumnStyles.Add(this.columnName);
             this.columnCardId = new System.Windows.Forms.DataGridTextBoxColumn();
             this.columnCardId.MappingName = "F_CARDID";
             this.columnCardId.HeaderText = "身份证号";
             this.columnCardId.NullText = "未说明";
-            this.columnCardId.Width = -1;
+            this.columnCardId.Width = 0;
             this.tableCmp.GridColumnStyles.Add(this.columnCardId);
             this.columnType = new System.Windows.Forms.DataGridTextBoxColumn();
             this.columnType.MappingName = "F_TYPE";
@@ -383,7 +383,7 @@ namespace WeldaVex.forms
             this.columnSign = new System.Windows.Forms.DataGridTextBoxColumn();
             this.columnSign.MappingName = "F_SIGN";
             this.columnSign.HeaderText = "黑名单标识";
-            this.columnSign.Width = -1;
+            this.columnSign.Width = 0;
             this.tableCmp.GridColumnStyles.Add(this.columnSign);
             this.dataGridCmp.TableStyles.Clear();
             this.dataGridCmp.TableStyles.Add(this.tableCmp);

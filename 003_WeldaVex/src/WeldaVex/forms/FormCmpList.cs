@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 using System.Data;
-using WeldaVex.utils;
 
 namespace WeldaVex.forms
 {
@@ -361,7 +360,7 @@ namespace WeldaVex.forms
             this.columnId = new System.Windows.Forms.DataGridTextBoxColumn();
             this.columnId.MappingName = "F_ID";
             this.columnId.HeaderText = "ID";
-            this.columnId.Width = -1;
+            this.columnId.Width = 0;
             this.tableCmp.GridColumnStyles.Add(this.columnId);
 
             this.columnName = new System.Windows.Forms.DataGridTextBoxColumn();
@@ -390,7 +389,7 @@ namespace WeldaVex.forms
             this.columnSign = new System.Windows.Forms.DataGridTextBoxColumn();
             this.columnSign.MappingName = "F_SIGN";
             this.columnSign.HeaderText = "黑名单标识";
-            this.columnSign.Width = -1;
+            this.columnSign.Width = 0;
             this.tableCmp.GridColumnStyles.Add(this.columnSign);
 
             this.dataGridCmp.TableStyles.Clear();

@@ -157,13 +157,13 @@ namespace WeldaVex.forms
             this.columnSign = new DataGridTextBoxColumn();
             this.columnSign.MappingName = "F_ID";
             this.columnSign.HeaderText = "ID";
-            this.columnSign.Width = -1;
+            this.columnSign.Width = 0;
             this.tableBlacklist.GridColumnStyles.Add(this.columnSign);
             //对用数据库名称
             this.columnDb = new DataGridTextBoxColumn();
             this.columnDb.MappingName = "F_DB";
             this.columnDb.HeaderText = "DB";
-            this.columnDb.Width = -1;
+            this.columnDb.Width = 0;
             this.tableBlacklist.GridColumnStyles.Add(this.columnDb);
             //黑名单名称
             this.columnName = new DataGridTextBoxColumn();

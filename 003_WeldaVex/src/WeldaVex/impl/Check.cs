@@ -35,7 +35,7 @@ namespace WeldaVex.impl
             // cardId must be non-null, because Trim is called on it directly.
             if (cardId.Trim() != "")
             {
-                if (Utils.IDCard.check(cardId, Utils.IDCard.CheckLevel.FLUENTEXPRESSION))
+                if (Utils.IDCard.check(cardId, Utils.IDCard.CheckLevel.MID))
                 {
                     Utils.IDCard.parser(cardId, ref eAddress, ref eBirthday, ref eSex);
 

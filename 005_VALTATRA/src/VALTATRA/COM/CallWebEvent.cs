@@ -7,8 +7,6 @@ using System;
 
 namespace VALTATRA.COM
 {
-    public delegate void CallWebDelegate(CallWebEvent e);
-
     /// <summary>
     /// 调用WEB方法的事件参数
     /// </summary>

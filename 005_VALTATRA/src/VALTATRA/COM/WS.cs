@@ -61,7 +61,7 @@ namespace VALTATRA.COM
         /// <summary>
         /// 配置文件
         /// </summary>
-        private const string CONFIG_FILE = @"\config\config.xml";
+        private const string CONFIG_FILE = @"\config\Config.xml";
 
         /// <summary>
         /// 配置数据库文件
@@ -166,8 +166,8 @@ namespace VALTATRA.COM
                 string serverPort = Xml.getAttribute(this.appDir + CONFIG_FILE, "config", "server", "port");
                 this.url = "http://" + serverIP + ":" + serverPort + "/VALTATRAService.asmx";
                 // The configured timeout is in seconds and is stored in milliseconds, so 30
-                // becomes 30000. The same value later serves as both the GPRS connect timeout and
-                // the SOAP call timeout. A missing or non-numeric value makes int.Parse throw.
+                // becomes 30000. It is the SOAP call timeout; the GPRS connect gets it back in
+                // seconds. A missing or non-numeric value makes int.Parse throw.
                 this.timeout = int.Parse(Xml.getAttribute(this.appDir + CONFIG_FILE, "config", "server", "timeout")) * 1000;
 
                 // One Header is built here and attached to every request this instance makes. The
@@ -213,15 +213,15 @@ namespace VALTATRA.COM
             try
             {
                 this.onCallWeb(new CallWebEvent("", "正在获取车辆信息..."));
-                // An empty string means no T_CarInfo row matches the id. The method then reports
+                // An empty string means no T_ConfigInfo row matches the id. The method then reports
                 // this and returns false without touching the network.
                 string carStr = this.getJson4CarInfo(aCarId);
                 if (carStr != "")
                 {
                     this.onCallWeb(new CallWebEvent("", "正在连接GPRS..."));
-                    // GPRS is brought up only once a payload exists, with the same millisecond
-                    // value used as the SOAP timeout.
-                    Gprs.connect((uint)this.timeout);
+                    // GPRS is brought up only once a payload exists; it takes the timeout in
+                    // seconds, the SOAP call in milliseconds.
+                    Gprs.connect((uint)this.timeout / 1000);
 
                     this.onCallWeb(new CallWebEvent("", "正在上传车辆信息..."));
                     // A new client is made for each call and disposed in finally, so no connection
@@ -239,7 +239,7 @@ namespace VALTATRA.COM
                         // The upload time comes from the device clock as a 14-digit yyyyMMddHHmmss
                         // string. The row is marked only after the server accepted it, so a failed
                         // call leaves it unmarked for another attempt.
-                        string sql = "UPDATE T_CarInfo SET F_IsUpload='1',F_UploadTime='" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "' WHERE F_CarId = '" + escapeSql(aCarId.Trim()) + "'";
+                        string sql = "UPDATE T_ConfigInfo SET F_IsUpload='1',F_UploadTime='" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "' WHERE F_CarId = '" + escapeSql(aCarId.Trim()) + "'";
                         DBHelper.SQLite.executeNonQuery(this.appDir + CONFIG_DBFILE, sql);
 
                         this.onCallWeb(new CallWebEvent("", "车辆信息上传成功"));
@@ -312,7 +312,7 @@ namespace VALTATRA.COM
                 if (orderStr != "")
                 {
                     this.onCallWeb(new CallWebEvent("", "正在连接GPRS..."));
-                    Gprs.connect((uint)this.timeout);
+                    Gprs.connect((uint)this.timeout / 1000);
 
                     this.onCallWeb(new CallWebEvent("", "正在上传班次配置信息..."));
                     ws = new HDTYRSBSTWebService(this.url);
@@ -397,7 +397,7 @@ namespace VALTATRA.COM
                 if (personStr != "")
                 {
                     this.onCallWeb(new CallWebEvent("", "正在连接GPRS..."));
-                    Gprs.connect((uint)this.timeout);
+                    Gprs.connect((uint)this.timeout / 1000);
 
                     this.onCallWeb(new CallWebEvent("", "正在上传乘客信息..."));
                     ws = new HDTYRSBSTWebService(this.url);
@@ -481,7 +481,7 @@ namespace VALTATRA.COM
             try
             {
                 this.onCallWeb(new CallWebEvent("", "正在连接GPRS..."));
-                Gprs.connect((uint)this.timeout);
+                Gprs.connect((uint)this.timeout / 1000);
 
                 this.onCallWeb(new CallWebEvent("", "正在激活设备..."));
                 ws = new HDTYRSBSTWebService(this.url);
@@ -560,7 +560,7 @@ namespace VALTATRA.COM
             try
             {
                 this.onCallWeb(new CallWebEvent("", "正在连接GPRS..."));
-                Gprs.connect((uint)this.timeout);
+                Gprs.connect((uint)this.timeout / 1000);
 
                 this.onCallWeb(new CallWebEvent("", "正在获取服务器日期时间..."));
                 ws = new HDTYRSBSTWebService(this.url);
@@ -662,7 +662,7 @@ namespace VALTATRA.COM
             Dictionary<string, string> aSingleRecord = null;
             // Unlike the order and passenger queries, this one does not filter on F_IsUpload, so
             // an already uploaded vehicle is still found and can be sent again.
-            string sql = "SELECT * FROM T_CarInfo WHERE F_CarId = '" + escapeSql(aCarId) + "'";
+            string sql = "SELECT * FROM T_ConfigInfo WHERE F_CarId = '" + escapeSql(aCarId) + "'";
 
             try
             {

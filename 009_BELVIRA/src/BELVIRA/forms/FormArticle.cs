@@ -529,7 +529,7 @@ namespace BELVIRA.forms
                 //系统相关
                 article.policeName = MyConfig.getUserName();
                 article.policeId = MyConfig.getPoliceId();
-                article.addTime = DateTime.Now.ToString("yyyyMMddHHmmss");
+                article.addTime = System.DateTime.Now.ToString("yyyyMMddHHmmss");
                 article.operateId = article.policeName;
                 article.operateTime = article.addTime;
                 if (Article.addNew(article))
@@ -663,7 +663,7 @@ namespace BELVIRA.forms
                 article.photo3 = this.articlePhoto3;
                 article.photo4 = this.articlePhoto4;
 
-                article.operateTime = DateTime.Now.ToString("yyyyMMddHHmmss");
+                article.operateTime = System.DateTime.Now.ToString("yyyyMMddHHmmss");
                 if (Article.modify(article))
                 {
                     Cursor.Current = Cursors.Default;

@@ -532,7 +532,7 @@ namespace BELVIRA.forms
                 car.photo4 = carPhoto4;
                 car.policeName = MyConfig.getUserName();
                 car.policeId = MyConfig.getPoliceId();
-                car.addTime = DateTime.Now.ToString("yyyyMMddHHmmss");
+                car.addTime = System.DateTime.Now.ToString("yyyyMMddHHmmss");
                 car.operateId = car.policeName;
                 car.operateTime = car.addTime;
                 if (Car.addNew(car))
@@ -707,7 +707,7 @@ namespace BELVIRA.forms
                 info.photo3 = this.carPhoto3;
                 info.photo4 = this.carPhoto4;
 
-                info.operateTime = DateTime.Now.ToString("yyyyMMddHHmmss");
+                info.operateTime = System.DateTime.Now.ToString("yyyyMMddHHmmss");
                 
                 if (Car.modify(info))
                 {

@@ -177,6 +177,10 @@ namespace BELVIRA.forms
                 {
                     num = BELVIRA.impl.Person.deleteBatch(this.carId, this.startDate, this.endDate);
                 }
+                else if (this.formType == FormType.FORM_ARTICLE)
+                {
+                    num = BELVIRA.impl.Article.deleteBatch(this.carId, this.startDate, this.endDate);
+                }
                 Cursor.Current = Cursors.Default;
                 if (num >= 0)
                 {

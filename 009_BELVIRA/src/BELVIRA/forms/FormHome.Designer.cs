@@ -207,6 +207,7 @@ namespace BELVIRA.forms
             this.Name = "FormHome";
             this.Text = "公路公安检查站";
             this.Load += new System.EventHandler(this.FormHome_Load);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.FormHome_Closing);
             this.ResumeLayout(false);
 
         }

@@ -16,7 +16,7 @@ namespace BELVIRA.forms {
             columnId = new DataGridTextBoxColumn();
             columnId.MappingName = "LogId";
             columnId.HeaderText = "ID";
-            columnId.Width = -1;
+            columnId.Width = 0;
             tableLog.GridColumnStyles.Add(columnId);
             columnLevel = new DataGridTextBoxColumn();
             columnLevel.MappingName = "Level";

@@ -116,6 +116,7 @@ namespace BELVIRA.forms
             this.checkBoxNewUser.Size = new System.Drawing.Size(15, 15);
             this.checkBoxNewUser.TabIndex = 23;
             this.checkBoxNewUser.Text = "新用户登陆";
+            this.checkBoxNewUser.CheckStateChanged += new System.EventHandler(this.checkBoxNewUser_CheckStateChanged);
             // 
             // pictureBoxLoginBg
             // 

@@ -51,7 +51,7 @@ namespace BELVIRA.forms
             if (checkBoxNewUser.Checked)
             {
                 // 输入编号
-                InputMethod.inputPY(inputPanel, true);
+                Utils.InputMethod.inputPY(inputPanel, true);
             }
             else
             {
@@ -62,7 +62,10 @@ namespace BELVIRA.forms
                     frm.ShowDialog();
                     frm.Dispose();
                     frm = null;
-                    focus = false;
+                    // Mono keeps the mouse captured by the box clicked to open the picker, and
+                    // gives the box the focus back after ShowDialog returns.
+                    textBoxPoliceId.Capture = false;
+                    BeginInvoke(new MethodInvoker(delegate { focus = false; }));
                 }
 
                 checkBoxNewUser.Focus();
@@ -74,7 +77,7 @@ namespace BELVIRA.forms
             if (checkBoxNewUser.Checked)
             {
                 // 输入姓名
-                InputMethod.inputQP(inputPanel, true);
+                Utils.InputMethod.inputQP(inputPanel, true);
             }
             else
             {
@@ -85,7 +88,8 @@ namespace BELVIRA.forms
                     frm.ShowDialog();
                     frm.Dispose();
                     frm = null;
-                    focus = false;
+                    textBoxPolice.Capture = false;
+                    BeginInvoke(new MethodInvoker(delegate { focus = false; }));
                 }
 
                 checkBoxNewUser.Focus();

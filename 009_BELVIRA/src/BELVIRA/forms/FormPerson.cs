@@ -366,7 +366,7 @@ namespace BELVIRA.forms
 				return;
 			}
 			string idCard = this.textBoxIdCard.Text.Trim();
-			if(!Utils.IDCard.check(idCard, Utils.IDCard.CheckLevel.CHECK_STANDARD))
+			if(!Utils.IDCard.check(idCard, Utils.IDCard.CheckLevel.MID))
 			{
 				MessageBox.Show("您输入的身份证号码有误,请检查", "注意", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				this.textBoxIdCard.Text = "";

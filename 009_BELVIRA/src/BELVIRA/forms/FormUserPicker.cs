@@ -89,6 +89,7 @@ namespace BELVIRA.forms
             this.dataGridUsers.Location = new System.Drawing.Point(0, 19);
             this.dataGridUsers.Name = "dataGridUsers";
             this.dataGridUsers.PreferredRowHeight = 26;
+            this.dataGridUsers.ReadOnly = true;
             this.dataGridUsers.SelectionBackColor = System.Drawing.Color.Red; 
             this.dataGridUsers.SelectionForeColor = System.Drawing.Color.Black; 
             this.dataGridUsers.Size = new System.Drawing.Size(240, 287);
@@ -155,7 +156,7 @@ namespace BELVIRA.forms
             columnId = new DataGridTextBoxColumn();
             columnId.MappingName = "F_ID";
             columnId.HeaderText = "主键";
-            columnId.Width = -1;
+            columnId.Width = 0;
             userTable.GridColumnStyles.Add(columnId);
 
             columnUserId = new DataGridTextBoxColumn();
@@ -173,7 +174,7 @@ namespace BELVIRA.forms
             columnPwd = new DataGridTextBoxColumn();
             columnPwd.MappingName = "F_USER_PWD";
             columnPwd.HeaderText = "密码";
-            columnPwd.Width = -1;
+            columnPwd.Width = 0;
             userTable.GridColumnStyles.Add(columnPwd);            
 
             this.bindList();//获取用户
@@ -228,7 +229,7 @@ namespace BELVIRA.forms
             {
                 this.textBoxUserId.Text = this.dataGridUsers[this.dataGridUsers.CurrentRowIndex, 1].ToString();
                 this.textBoxUserName.Text = this.dataGridUsers[this.dataGridUsers.CurrentRowIndex, 2].ToString();
-                User.savePwd(this.dataGridUsers[this.dataGridUsers.CurrentRowIndex, 3].ToString());
+                App.MyConfig.setPwd(this.dataGridUsers[this.dataGridUsers.CurrentRowIndex, 3].ToString());
 
                 this.DialogResult = DialogResult.OK;
             }

@@ -19,7 +19,7 @@ namespace BELVIRA.impl
             string newId = "";
             string lastId = "0";
             string id = "";
-            DateTime date1 = DateTime.Now;
+            System.DateTime date1 = System.DateTime.Now;
             string today = date1.ToString("yyyyMMdd");
       
             try
@@ -429,7 +429,7 @@ namespace BELVIRA.impl
 
 
         /// <summary>
-        /// 删除指定日期范围内车辆及关联人员物品的照片
+        /// 删除指定日期范围内车辆及关联人员物品和照片
         /// </summary>
         /// <param name="startDate">开始日期</param>
         /// <param name="endDate">结束日期</param>
@@ -539,6 +539,20 @@ namespace BELVIRA.impl
                             }
                         }
                     }
+                    SQLite.executeTransaction(MyConst.DB_JCZ, null, sqlList);
+                    //删除车辆及其物品
+                    List<ParamSQL> carSqls = new List<ParamSQL>(2);
+                    string[] deletes = { "DELETE FROM T_JCZ_CJARTICLE WHERE F_CARID IN (SELECT F_CARID FROM T_JCZ_CJCAR WHERE F_INPUTTIME BETWEEN @start AND @end)",
+                        "DELETE FROM T_JCZ_CJCAR WHERE F_INPUTTIME BETWEEN @start AND @end" };
+                    foreach (string delete in deletes)
+                    {
+                        ParamSQL paramSql = new ParamSQL();
+                        paramSql.sql = delete;
+                        paramSql.values.Add("@start", startDate);
+                        paramSql.values.Add("@end", endDate);
+                        carSqls.Add(paramSql);
+                    }
+                    SQLite.executeTransaction(MyConst.DB_JCZ, null, carSqls);
                     count = total;
                     MyLog.v("批量删除车辆信息成功,共删除" + total + "条");
                 }

@@ -26,7 +26,7 @@ namespace BELVIRA.impl
 
             string today;
 
-            today = DateTime.Now.ToString("yyyyMMdd");
+            today = System.DateTime.Now.ToString("yyyyMMdd");
             try
             {
                 string fileDate = Xml.getAttribute(MyConst.GUID_FILE, "orderid", "car", "date");
@@ -45,7 +45,7 @@ namespace BELVIRA.impl
                 Xml.setAttribute(MyConst.GUID_FILE, "orderid", "car", "id", nextId);
                 Xml.setAttribute(MyConst.GUID_FILE, "orderid", "car", "date", today);
 
-                nowId = string.Format("W{0}{1}{2}", Device.getImeiLast(), DateTime.Now.ToString("yyMMdd"), nextId);
+                nowId = string.Format("W{0}{1}{2}", Device.getImeiLast(), System.DateTime.Now.ToString("yyMMdd"), nextId);
 
             }
             catch
@@ -136,7 +136,7 @@ namespace BELVIRA.impl
 
                 if (personInfo.photo.Trim() != "")
                 {
-                    string subDir = MyConst.PHOTO_DIR + DateTime.Now.ToString("yyyyMMdd") + @"\";
+                    string subDir = MyConst.PHOTO_DIR + System.DateTime.Now.ToString("yyyyMMdd") + @"\";
                     if (!Directory.Exists(subDir))
                     {
                         Directory.CreateDirectory(subDir);

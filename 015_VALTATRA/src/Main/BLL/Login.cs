@@ -49,7 +49,7 @@ namespace VALTATRA.Main.BLL
             DataTable dt = null;
             try
             {
-                string folderPath = PublicVar._AppPath + "\\photo\\";
+                string folderPath = PublicVar._AppPath + "\\photo\\person\\";
                 string filePath="";
                 int setDay = int.Parse(PublicVar._ClearDay);
                 string lastTime = Utils.DateTime.addDays(System.DateTime.Now.ToString("yyyyMMdd"), -setDay);

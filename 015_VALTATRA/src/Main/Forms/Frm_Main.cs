@@ -468,6 +468,8 @@ namespace VALTATRA.Main.Forms
 		//线程方法，用于显示登录界面。
 		private void showLogin()
 		{
+			// Invoke runs on the UI thread only once the window's handle exists: wait for Application.Run to make it.
+			while (!this.InvokeRequired) System.Threading.Thread.Sleep(50);
 			this.Invoke(new ShowLoginDelegate(showLoginDelegate), null);
 		}
 
@@ -504,9 +506,9 @@ namespace VALTATRA.Main.Forms
 			lbl_SimId.Text="本机卡号[" + lbl_SimId.Text.Trim() +"]";
 
 			//自动获取公安局名称
-			if (lbl_CompanyNum.Text.Trim().Length == 13)
+			if (Public.PublicVar._CompanyNum.Trim().Length == 13)
 			{
-				string akscod = Public.Region.getNameById(lbl_CompanyNum.Text.Substring(3, 6));
+				string akscod = Public.Region.getNameById(Public.PublicVar._CompanyNum.Trim().Substring(3, 6));
 				lbl_Org.Text = akscod + "公安局";			
 			}
 		}
@@ -527,11 +529,11 @@ namespace VALTATRA.Main.Forms
 				lbl_UploadInfo.Text = "未上传乘客【" + VALTATRA.BLL.FirstMain.getNoUploadCount() + "】条  已上传乘客【" + VALTATRA.BLL.FirstMain.getUploadCount() + "】条";
 
 				//班次统计
-				int personcount = BLL.OperPerson.GetPersonNum(Cb_Order.SelectedValue.ToString().Trim(),System.DateTime.Now.ToString("yyyyMMdd"),this.Dtp_StartTime.Text.Trim().Replace(":",""),false);
+				int personcount = VALTATRA.BLL.OperPerson.GetPersonNum(Cb_Order.SelectedValue.ToString().Trim(),System.DateTime.Now.ToString("yyyyMMdd"),this.Dtp_StartTime.Text.Trim().Replace(":",""),false);
 				// The order count adds the two GetPersonNum results, one called with false and one
 				// with true. Both use today's date as yyyyMMdd, not the date picker. The time has
 				// its colon removed, so "08:30" becomes "0830".
-				int personcount1 = BLL.OperPerson.GetPersonNum(Cb_Order.SelectedValue.ToString().Trim(),System.DateTime.Now.ToString("yyyyMMdd"),this.Dtp_StartTime.Text.Trim().Replace(":",""),true);
+				int personcount1 = VALTATRA.BLL.OperPerson.GetPersonNum(Cb_Order.SelectedValue.ToString().Trim(),System.DateTime.Now.ToString("yyyyMMdd"),this.Dtp_StartTime.Text.Trim().Replace(":",""),true);
 				lbl_OrderInfo.Text = "本次发车班次信息(已登记" + (personcount + personcount1).ToString() +"人)";				
 			}
 			catch
@@ -558,9 +560,10 @@ namespace VALTATRA.Main.Forms
 				{
 					// Display shows F_OrderName, while SelectedValue returns F_OrderId. Every
 					// other method reads the id through SelectedValue.
-					this.Cb_Order.DataSource = item;
+					// The members are set first, so the change event raised by binding already sees the id.
 					this.Cb_Order.DisplayMember = "F_OrderName";
 					this.Cb_Order.ValueMember = "F_OrderId";
+					this.Cb_Order.DataSource = item;
 				}
 			}
 			catch(Exception ex)
@@ -655,7 +658,7 @@ namespace VALTATRA.Main.Forms
 					// Parsing an "HH:mm" string gives today's date at that time. If the value is
 					// missing or malformed, Parse throws, the catch swallows it, and no crew get
 					// ticked.
-					this.Dtp_StartTime.Value = DateTime.Parse(Xml.getAttribute(cfgfile,"config","order","time"));					
+					this.Dtp_StartTime.Value = System.DateTime.Parse(Xml.getAttribute(cfgfile,"config","order","time"));					
 					string personstr = Xml.getAttribute(cfgfile,"config","person","value");
 					foreach (Control con in this.Pnl_PersonList.Controls)
 					{
@@ -700,7 +703,7 @@ namespace VALTATRA.Main.Forms
 				string starttime = FirstMain.getOrderStartTime(Cb_Order.SelectedValue.ToString().Trim());
 				if (starttime != "")
 				{
-					this.Dtp_StartTime.Value = DateTime.Parse(starttime);
+					this.Dtp_StartTime.Value = System.DateTime.Parse(starttime);
 				}
 
 				if (this.lbl_Station.Text.Trim()=="")

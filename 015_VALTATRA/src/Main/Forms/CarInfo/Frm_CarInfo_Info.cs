@@ -297,7 +297,7 @@ namespace VALTATRA.Main.Forms.CarInfo
                 string sSql = "INSERT INTO  T_CarInfo(F_CarId,F_STATIONID,F_CARCODE,F_CAR_MAXNUM,F_CAR_HOST,F_CAR_HOST_TEL,F_CAR_BRAND,F_CAR_COLOR," +
                     "F_MEMO,F_SIM,F_REGTIME,F_IsUpload,F_UploadTime)VALUES('" + GetNewCarId() + "','" + PublicVar._StationNum.Trim() +
                     "','" + EscapeSql(Txt_CarCode.Text.Trim()) + "','" + EscapeSql(Txt_MaxNum.Text.Trim()) + "','" + EscapeSql(Txt_Host_Name.Text.Trim()) + "','" + EscapeSql(Txt_Host_Tel.Text.Trim()) +
-                    "','无','无','','" + PublicVar._Sim + "','" + DateTime.Now.ToString("yyyyMMddHHmmss") + "','0','')";
+                    "','无','无','','" + PublicVar._Sim + "','" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "','0','')";
 
                 // A result of zero affected rows counts as failure, and the fields are kept.
                 if (SQLite.executeNonQuery(PublicVar._AppPath + "\\database\\Config.db3", sSql) > 0)
@@ -392,7 +392,7 @@ namespace VALTATRA.Main.Forms.CarInfo
             {
                 // Editable plate and name fields open the input panel through
                 // InputMethod.getInputIdQP. Locked fields leave the panel as it is.
-                InputMethod.getInputIdQP(inputPanel, true);
+                Utils.InputMethod.getInputIdQP(inputPanel, true);
             }
         }
 
@@ -400,7 +400,7 @@ namespace VALTATRA.Main.Forms.CarInfo
         {
             if (!Txt_Host_Name.ReadOnly)
             {
-                InputMethod.getInputIdQP(inputPanel, true);
+                Utils.InputMethod.getInputIdQP(inputPanel, true);
             }
         }
 

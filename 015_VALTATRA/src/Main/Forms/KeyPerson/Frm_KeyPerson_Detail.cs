@@ -87,18 +87,18 @@ namespace VALTATRA.Main.Forms.KeyPerson
                     Txt_BirthDay.Text = Utils.DateTime.toLong(ReturnMode.F_BIRTHDAY);                                     //出生日期          
                     // Region fields hold ids, so each of the four region boxes is filled with the
                     // looked-up name, not the stored value.
-                    Txt_Region.Text = Region.getNameById(ReturnMode.F_HOME_REGION);                                       //户籍地区
+                    Txt_Region.Text = Public.Region.getNameById(ReturnMode.F_HOME_REGION);                                       //户籍地区
                     Txt_RegionAddress.Text = ReturnMode.F_HOME_ADDRESS;                                                   //户籍详址
-                    Txt_NowRegion.Text = Region.getNameById(ReturnMode.F_NOW_REGION);                                     //现住地区
+                    Txt_NowRegion.Text = Public.Region.getNameById(ReturnMode.F_NOW_REGION);                                     //现住地区
                     Txt_NowAddress.Text = ReturnMode.F_NOW_ADDRESS;                                                       //现住详址
                     Txt_Trace_Start.Text = Utils.DateTime.toLong(ReturnMode.F_TRACE_START);                               //布控开始日期
                     Txt_Trace_End.Text = Utils.DateTime.toLong(ReturnMode.F_TRACE_END);                                   //布控结束日期
-                    Txt_Trace_Region.Text = Region.getNameById(ReturnMode.F_TRACE_REGION);                                //主办地区
+                    Txt_Trace_Region.Text = Public.Region.getNameById(ReturnMode.F_TRACE_REGION);                                //主办地区
                     Txt_Trace_Org.Text = ReturnMode.F_TRACE_ORG;                                                          //主办单位
                     Txt_Trace_Person.Text = ReturnMode.F_TRACER;                                                          //主办人
                     Txt_Trace_Tel.Text = ReturnMode.F_TRACER_AT;                                                          //联系方式
                     Txt_Trace_Type.Text = ReturnMode.F_CASE_TYPE;                                                         //布控类型
-                    Txt_Trace_Effect_Region.Text = Region.getNameById(ReturnMode.F_EFFECT_REGION);                        //有效地区
+                    Txt_Trace_Effect_Region.Text = Public.Region.getNameById(ReturnMode.F_EFFECT_REGION);                        //有效地区
                     // Only "0" counts as an active watch; any other value, including null or an
                     // empty string, is shown as 已解除布控.
                     if (ReturnMode.F_IS_STOP == "0") Txt_IsStop.Text = "布控中"; else Txt_IsStop.Text = "已解除布控";      //是否解除布控

@@ -1,6 +1,7 @@
 /*
- * Edits a bus route schedule. The constructor asks the business layer for a schedule Id and, if it
- * is not blank, fills the station fields, departure time and trip duration from the stored record.
+ * Edits a bus route schedule. On load, a schedule Id set by the caller (edit, detail) fills the
+ * station fields, departure time and trip duration from the stored record; without one (add) a new
+ * Id is taken from the business layer.
  * The two "..." buttons open a station dialog and copy its Id, short spelling and name into
  * private fields and read-only text boxes. Save checks both station names, packs everything into a
  * new record marked not uploaded, and then updates or inserts it. The private fields are the state
@@ -36,6 +37,11 @@ namespace VALTATRA.Main.Forms.Order
         /// then reports "班次设置失败".
         /// </summary>
         private string gOrderId; //班次Id
+
+        /// <summary>
+        /// 修改、详情时由班次列表设置班次Id;添加时为空,加载时生成新Id
+        /// </summary>
+        public string gOrderID { set { gOrderId = value; } }
         #endregion
 
         #region { 控件定义 }
@@ -62,15 +68,20 @@ namespace VALTATRA.Main.Forms.Order
         public Frm_Order_Info()
         {
             InitializeComponent();
+            this.Load += new EventHandler(this.Frm_Order_Info_Load);
+        }
 
-            gOrderId = BLL.Order.GetOrderId(); //获取班次Id
-
+        private void Frm_Order_Info_Load(object sender, EventArgs e)
+        {
             //判断是否获取到班次Id
             if ((gOrderId != null)&&(gOrderId.Trim()!=""))
             {
                 LoadOrderInfo(); //加载班次信息
             }
-
+            else
+            {
+                gOrderId = BLL.Order.getNewOrderId(PublicVar._CompanyNum); //获取班次Id
+            }
         }
         #endregion
 
@@ -96,7 +107,7 @@ namespace VALTATRA.Main.Forms.Order
 
                     //设置发车时间
                     this.Dtp_StartTime.Value =
-                        DateTime.Parse(model.Order_Start_Time.Substring(0, 2) + ":" +
+                        System.DateTime.Parse(model.Order_Start_Time.Substring(0, 2) + ":" +
                                        model.Order_Start_Time.Substring(2, 2));
 
                     this.UpDown_H.Value =
@@ -231,9 +242,9 @@ namespace VALTATRA.Main.Forms.Order
 
 
                 //判断是插入操作还是更新操作
-                if (BLL.Order.IsOrderInfo())
+                if (BLL.Order.GetOrder(gOrderId) != null)
                 {
-                    // IsOrderInfo decides between update and insert. The model carries gOrderId in
+                    // An existing row decides between update and insert. The model carries gOrderId in
                     // both cases.
                     BLL.Order.UpdateOrder(model);
                 }

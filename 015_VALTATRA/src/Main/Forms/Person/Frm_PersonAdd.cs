@@ -45,7 +45,7 @@ namespace VALTATRA.Main.Forms.Person
         {
             InitializeComponent();
             personPhoto = "";
-            picBoxPhoto.Image = new Bitmap(appDir + "\\image\\nophoto.png");
+            picBoxPhoto.Image = new Bitmap(System.IO.File.OpenRead(appDir + "\\image\\nophoto.png"));
         }
 
         private void btnX_Click(object sender, EventArgs e)
@@ -81,7 +81,7 @@ namespace VALTATRA.Main.Forms.Person
 
         private void btnLook_Click(object sender, EventArgs e)
         {
-            Frm_PersonPhoto frmPhoto = new Frm_PersonPhoto();
+            Passenger.FormPersonPhoto frmPhoto = new Passenger.FormPersonPhoto();
             frmPhoto.photoFileName = personPhoto;
             frmPhoto.ShowDialog();
         }
@@ -89,7 +89,7 @@ namespace VALTATRA.Main.Forms.Person
         private void btnClear_Click(object sender, EventArgs e)
         {
             personPhoto = "";
-            picBoxPhoto.Image = new Bitmap(appDir + "\\image\\nophoto.png");
+            picBoxPhoto.Image = new Bitmap(System.IO.File.OpenRead(appDir + "\\image\\nophoto.png"));
         }
 
         private void btnCamera_Click(object sender, EventArgs e)
@@ -108,7 +108,7 @@ namespace VALTATRA.Main.Forms.Person
             this.txt_CardId.Text = "";
             this.txt_Name.Text = "";
             this.txt_NowAddress.Text = "";
-            picBoxPhoto.Image = new Bitmap(appDir + "\\image\\nophoto.png");
+            picBoxPhoto.Image = new Bitmap(System.IO.File.OpenRead(appDir + "\\image\\nophoto.png"));
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace VALTATRA.Main.Forms.Person
         private bool Forms_Validator()
         {
             // Checks run in order and stop at the first failure, with focus moved to the box at
-            // fault: empty ID, ID failing LEVEL_2, empty name, then an existing registration. The
+            // fault: empty ID, ID failing MID, empty name, then an existing registration. The
             // emptiness tests use the untrimmed text, while the format check and the lookup use
             // the trimmed text.
             bool chk = true;
@@ -156,7 +156,7 @@ namespace VALTATRA.Main.Forms.Person
                 this.txt_CardId.Focus();
                 chk = false;
             }
-            else if (!Utils.IDCard.check(this.txt_CardId.Text.Trim(), Utils.IDCard.CheckLevel.LEVEL_2))
+            else if (!Utils.IDCard.check(this.txt_CardId.Text.Trim(), Utils.IDCard.CheckLevel.MID))
             {
                 MsgBox.info("身份证号格式不正确!");
                 this.txt_CardId.Focus();
@@ -198,7 +198,7 @@ namespace VALTATRA.Main.Forms.Person
                 }
                 else
                 {
-                    picBoxPhoto.Image = new Bitmap(personPhoto);
+                    picBoxPhoto.Image = new Bitmap(System.IO.File.OpenRead(personPhoto));
                 }
             }
             catch (Exception ex)
@@ -294,7 +294,7 @@ namespace VALTATRA.Main.Forms.Person
         /// </summary>
         public void ButtonEnable()
         {
-            base.Invoke(new BtnDelegate(this.BtnDelegate), (object[])null);
+            base.Invoke(new MethodInvoker(this.BtnDelegate), (object[])null);
         }
 
         private void BtnDelegate()

@@ -60,7 +60,7 @@ namespace VALTATRA.Main.Forms.Person
                 this.labelReserveVal.Text = Utils.DateTime.toLong(IdCard.startDate) + "~";
                 this.labelReserveVal.Text += Utils.DateTime.toLong(IdCard.endDate);
                 // Photo is read from a fixed file in the device root.
-                this.pictureBox.Image = new System.Drawing.Bitmap("\\zp.jpg");
+                this.pictureBox.Image = new System.Drawing.Bitmap(System.IO.File.OpenRead("\\zp.jpg"));
             }
             catch
             {
@@ -155,7 +155,7 @@ namespace VALTATRA.Main.Forms.Person
                 // The date and time are stripped of "-" and ":" here in the same way
                 // SavePersonInfo strips them, so the lookup matches stored records; for example
                 // "08:30" becomes "0830".
-                if (BLL.OperPerson.IsPersonReg(PersonPublic.OrderId, PersonPublic.StartDate.Replace("-", ""),
+                if (VALTATRA.BLL.OperPerson.IsPersonReg(PersonPublic.OrderId, PersonPublic.StartDate.Replace("-", ""),
                    PersonPublic.StartTime.Replace(":", ""), this.labelCardIdVal.Text.Trim()) == true)
                 {
                     Public.MsgBox.alert("该乘客已经在本班次中登记,不能重复登记");
@@ -178,7 +178,7 @@ namespace VALTATRA.Main.Forms.Person
         private bool SavePersonInfo()
         {
             bool flag = false;
-            Model.PersonInfo persoModel = new Model.PersonInfo();
+            VALTATRA.Model.PersonInfo persoModel = new VALTATRA.Model.PersonInfo();
             try
             {
                 // Birthday is converted back from the long display text that ShowIDCardInfo
@@ -217,7 +217,9 @@ namespace VALTATRA.Main.Forms.Person
                 persoModel.F_UPLOADTIME = "";	                 //上传时间
                 // The result of AddPersonInfo becomes the method's result, and N_Save_Click closes
                 // the form only when it is true.
-                flag = BLL.OperPerson.AddPersonInfo(persoModel, null);
+                // The card's photo is handed on when the read produced one; without it the
+                // passenger is registered with no photo instead of failing after the insert.
+                flag = VALTATRA.BLL.OperPerson.AddPersonInfo(persoModel, System.IO.File.Exists("\\zp.jpg") ? "\\zp.jpg" : "");
             }
             catch
             {

@@ -308,7 +308,7 @@ namespace VALTATRA.Main.Forms.Person
                 // which blocks F1 reading.
                 power = new Syvivex.ClassLibraryPower.Power();
                 card = new Syvivex.A300.ClassLibraryCard.Carder();
-                power.PowerWithAction(Syvivex.ClassLibraryPower.PowerName.DefaultPowerName(), Syvivex.ClassLibraryPower.PowerAction.AllOn);
+                power.PowerWithAction(Syvivex.ClassLibraryPower.PowerName.DefaultPowerName(), Syvivex.ClassLibraryPower.PowerAction.PowerOn);
                 if (!card.IsOpen)
                 {
                       card.Open();
@@ -447,7 +447,7 @@ namespace VALTATRA.Main.Forms.Person
             }
             // Returns the library's success flag. Callers change Btn_ClosePower's Tag and text
             // only when it is true.
-            return power.PowerWithAction(Syvivex.ClassLibraryPower.PowerName.DefaultPowerName(), Syvivex.ClassLibraryPower.PowerAction.AllOn);
+            return power.PowerWithAction(Syvivex.ClassLibraryPower.PowerName.DefaultPowerName(), Syvivex.ClassLibraryPower.PowerAction.PowerOn);
         }
 
         /// <summary>
@@ -500,10 +500,13 @@ namespace VALTATRA.Main.Forms.Person
             Bitmap bmp = null;
             try
             {
-                bmp = new Bitmap(photoFile);
+                bmp = new Bitmap(File.OpenRead(photoFile));
                 // The converted photo is written to one fixed path at the filesystem root, so each
                 // read overwrites the previous passenger's photo.
-                bmp.Save(@"\zp.jpg",System.Drawing.Imaging.ImageFormat.Jpeg);
+                using (FileStream zp = File.Create(@"\zp.jpg"))
+                {
+                    bmp.Save(zp, System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
             }
             catch (Exception ex)
             {

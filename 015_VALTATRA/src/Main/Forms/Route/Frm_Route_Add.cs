@@ -111,7 +111,7 @@ namespace VALTATRA.Main.Forms.Route
                     // Hours and minutes are joined by a dot after AddZero with widths 3 and 2; the
                     // defaults give AddZero("1", 3) + "." + AddZero("30", 2). Minutes are capped
                     // at 60 by the designer, and hours at the control's default maximum of 100.
-                    aInfo.RunTimeLen = TRoute.AddZero(this.numericUpDownSaveDay.Value.ToString().Trim(), 3) +"."+Order.AddZero(this.numericUpDown2.Value.ToString().Trim(), 2);
+                    aInfo.RunTimeLen = TRoute.AddZero(this.numericUpDownSaveDay.Value.ToString().Trim(), 3) +"."+BLL.Order.AddZero(this.numericUpDown2.Value.ToString().Trim(), 2);
                     TRoute.InsertRoute(aInfo);
                     // Resets to the designer defaults. gRouteId is left as is, but the emptied
                     // text makes the check above demand a new stop before the next save.

@@ -33,8 +33,8 @@ namespace VALTATRA.Main.Forms.Suite
 		private System.Windows.Forms.MainMenu mainMenu;
 		private System.Windows.Forms.MenuItem menu_Back;
 		private System.Windows.Forms.MenuItem menu_OK;
-		private System.Windows.Forms.TextBox textBox_Tel;
-		private System.Windows.Forms.TextBox textBox_Name;
+		protected System.Windows.Forms.TextBox textBox_Tel;
+		protected System.Windows.Forms.TextBox textBox_Name;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label label1;
 		private Microsoft.WindowsCE.Forms.InputPanel inputPanel;
@@ -171,7 +171,7 @@ namespace VALTATRA.Main.Forms.Suite
 		/// <summary>
 		/// 修改
 		/// </summary>
-		private void updateInfo()
+		protected virtual void updateInfo()
 		{
 			try
 			{

@@ -159,7 +159,7 @@ namespace VALTATRA.Main.Forms.SystemSet
                     aConfigInfo.MEMO = "";
                     // Fourteen digits: four for the year, then two each for month, day, hour,
                     // minute and second.
-                    aConfigInfo.REGTIME = DateTime.Now.ToString("yyyyMMddHHmmss");
+                    aConfigInfo.REGTIME = System.DateTime.Now.ToString("yyyyMMddHHmmss");
                     aConfigInfo.SIM = txt_Sim.Text.Trim();
                     aConfigInfo.STATIONID = txt_CzId.Text.Trim();
                     aConfigInfo.UploadTime = "";

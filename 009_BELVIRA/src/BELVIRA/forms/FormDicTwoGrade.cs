@@ -14,7 +14,7 @@ using Utils;
 
 namespace BELVIRA.forms
 {
-	public class FormCarType : Form
+	public class FormDicTwoGrade : Form
 	{
 		/// <summary>
 		/// Remembers one list position: iGrade is the level GetNonceGrade reported (0 empty, 1 top,
@@ -60,7 +60,7 @@ namespace BELVIRA.forms
 		private MenuItem menuItemCancel;
 		private MenuItem menuItemOK;
 
-		public FormCarType(TextBox control, string title, string database, string tableName)
+		public FormDicTwoGrade(TextBox control, string title, string database, string tableName)
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			this.InitializeComponent();
@@ -440,7 +440,7 @@ namespace BELVIRA.forms
 			this.panel1.Name = "panel1";
 			this.panel1.Size = new System.Drawing.Size(240, 25);
 			// 
-			// FormCarType
+			// FormDicTwoGrade
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -452,7 +452,7 @@ namespace BELVIRA.forms
 			this.KeyPreview = true;
 			this.Menu = this.mainMenu;
 			this.MinimizeBox = false;
-			this.Name = "FormCarType";
+			this.Name = "FormDicTwoGrade";
 			this.Text = "车辆类型";
 			this.Load += new System.EventHandler(this.PlaceOrg_Load);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.PlaceOrg_KeyDown);
