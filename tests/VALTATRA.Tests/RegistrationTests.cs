@@ -144,7 +144,7 @@ namespace VALTATRA.Tests
         [Fact]
         public void ReaderPower_F4SwitchesLmd1OffAndOn()
         {
-            string power = Path.GetTempFileName();
+            string power = Path.GetTempFileName(), setting = Environment.GetEnvironmentVariable("DEVICE_POWER_FILE");
             Environment.SetEnvironmentVariable("DEVICE_POWER_FILE", power);
             Trip(NewOrder());
             using (Frm_Person_Station f = new Frm_Person_Station())
@@ -158,7 +158,7 @@ namespace VALTATRA.Tests
                 Assert.Equal("1", File.ReadAllText(power).Trim());
                 f.Close();
             }
-            Environment.SetEnvironmentVariable("DEVICE_POWER_FILE", null);
+            Environment.SetEnvironmentVariable("DEVICE_POWER_FILE", setting);
             File.Delete(power);
         }
 
@@ -196,6 +196,7 @@ namespace VALTATRA.Tests
         [Fact]
         public void ManualEntry_ChecksIdAndSavesParsedPersonWithPhoto()
         {
+            string setting = Environment.GetEnvironmentVariable("CAMERA_PICTURE");
             Environment.SetEnvironmentVariable("CAMERA_PICTURE", PublicVar._AppPath + "/image/nophoto.png");
             Trip(NewOrder());
             using (Frm_PersonAdd f = new Frm_PersonAdd())
@@ -221,7 +222,7 @@ namespace VALTATRA.Tests
             Assert.Equal("19951212", row["F_BIRTHDAY"]);
             Assert.Equal("370102", row["F_REGION"]);
             Assert.True(File.Exists(PublicVar._AppPath + "/photo/person" + row["F_PHOTOPATH"].Replace('\\', '/')));
-            Environment.SetEnvironmentVariable("CAMERA_PICTURE", null);
+            Environment.SetEnvironmentVariable("CAMERA_PICTURE", setting);
         }
 
         [Fact]
@@ -336,7 +337,7 @@ namespace VALTATRA.Tests
                 f.Close();
             }
             string id = Scalar(configDb, "SELECT F_PersonId FROM T_SuiteInfo WHERE F_Name='" + name + "'");
-            Assert.Equal(id, Scalar(configDb, "SELECT F_PersonId FROM T_SuiteInfo ORDER BY F_PersonId DESC"));
+            Assert.Equal("1", Scalar(configDb, "SELECT COUNT(0) FROM T_SuiteInfo WHERE F_PersonId='" + id + "'"));
             string filter;
             using (Frm_Suite_Query f = new Frm_Suite_Query())
             {

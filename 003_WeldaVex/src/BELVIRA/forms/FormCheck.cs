@@ -420,7 +420,9 @@ namespace BELVIRA.forms
                 form.ShowDialog();
                 form.Dispose();
                 form = null;
-                focus = false;
+                // Mono captures the mouse for the clicked box once this handler returns, and
+                // gives it the focus back: release both after that.
+                BeginInvoke(new MethodInvoker(delegate { textBoxCardId.Capture = false; focus = false; }));
             }
             this.buttonFocus.Focus();
         }

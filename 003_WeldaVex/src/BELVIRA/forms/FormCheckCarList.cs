@@ -286,6 +286,7 @@ namespace BELVIRA.forms
             this.dataGridCheck.Location = new Point(0, 0x12);
             this.dataGridCheck.Name = "dataGridCheck";
             this.dataGridCheck.PreferredRowHeight = 0x1b;
+            this.dataGridCheck.ReadOnly = true;
             this.dataGridCheck.SelectionBackColor = Color.Red;
             this.dataGridCheck.SelectionForeColor = Color.Black;
             this.dataGridCheck.Size = new Size(240, 0x107);
@@ -381,7 +382,7 @@ namespace BELVIRA.forms
 
         private void menuItemDetails_Click(object sender, EventArgs e)
         {
-            if (this.dataGridCheck.CurrentRowIndex < 0)
+            if (this.dataGridCheck.CurrentRowIndex < 0 || this.dataGridCheck.VisibleRowCount == 0)
             {
                 MessageBox.Show("请选择要查看的记录", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }

@@ -92,6 +92,7 @@ namespace BELVIRA.forms
             this.dataGridCheck.Location = new System.Drawing.Point(0, 18);
             this.dataGridCheck.Name = "dataGridCheck";
             this.dataGridCheck.PreferredRowHeight = 27;
+            this.dataGridCheck.ReadOnly = true;
             this.dataGridCheck.SelectionBackColor = System.Drawing.Color.Red;
             this.dataGridCheck.SelectionForeColor = System.Drawing.Color.Black;
             this.dataGridCheck.Size = new System.Drawing.Size(240, 263);

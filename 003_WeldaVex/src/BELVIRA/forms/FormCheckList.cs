@@ -109,7 +109,7 @@ namespace BELVIRA.forms
 
         // 查看详情
         private void menuItemDetails_Click(object sender, EventArgs e) {
-            if (this.dataGridCheck.CurrentRowIndex < 0) {
+            if (this.dataGridCheck.CurrentRowIndex < 0 || this.dataGridCheck.VisibleRowCount == 0) {
                 MessageBox.Show("请选择要查看的记录", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return;
             }

@@ -165,6 +165,7 @@ namespace WeldaVex.forms
             this.dataGridAlarm.Location = new System.Drawing.Point(0, 38);
             this.dataGridAlarm.Name = "dataGridAlarm";
             this.dataGridAlarm.PreferredRowHeight = 27;
+            this.dataGridAlarm.ReadOnly = true;
             this.dataGridAlarm.SelectionBackColor = System.Drawing.Color.Red;
             this.dataGridAlarm.SelectionForeColor = System.Drawing.Color.Black;
             this.dataGridAlarm.Size = new System.Drawing.Size(240, 243);
@@ -303,7 +304,7 @@ namespace WeldaVex.forms
 
         private void menuItemDetails_Click(object sender, System.EventArgs e)
         {
-            if (this.dataGridAlarm.CurrentRowIndex < 0)
+            if (this.dataGridAlarm.CurrentRowIndex < 0 || this.dataGridAlarm.VisibleRowCount == 0)
             {
                 return;
             }
@@ -332,7 +333,7 @@ namespace WeldaVex.forms
 
         private void menuItemDelete_Click(object sender, System.EventArgs e)
         {
-            if (this.dataGridAlarm.CurrentRowIndex < 0)
+            if (this.dataGridAlarm.CurrentRowIndex < 0 || this.dataGridAlarm.VisibleRowCount == 0)
             {
                 MessageBox.Show("请选择要删除的记录", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 return;

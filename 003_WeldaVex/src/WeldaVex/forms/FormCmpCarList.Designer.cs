@@ -155,6 +155,7 @@ namespace WeldaVex.forms
             this.dataGridCmp.Location = new System.Drawing.Point(0, 15);
             this.dataGridCmp.Name = "dataGridCmp";
             this.dataGridCmp.PreferredRowHeight = 29;
+            this.dataGridCmp.ReadOnly = true;
             this.dataGridCmp.SelectionBackColor = System.Drawing.Color.Red;
             this.dataGridCmp.SelectionForeColor = System.Drawing.Color.Black;
             this.dataGridCmp.Size = new System.Drawing.Size(240, 266);

@@ -569,7 +569,7 @@ namespace WeldaVex.forms
 
         private void dataGridCmp_Click(object sender, EventArgs e)
         {
-            if (this.dataGridCmp.CurrentRowIndex < 0)
+            if (this.dataGridCmp.CurrentRowIndex < 0 || this.dataGridCmp.VisibleRowCount == 0)
             {
                 return;
             }

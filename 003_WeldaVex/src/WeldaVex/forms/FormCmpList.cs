@@ -271,7 +271,7 @@ namespace WeldaVex.forms
 
         private void menuItemDel_Click(object sender, System.EventArgs e)
         {
-            if (this.dataGridCmp.CurrentRowIndex < 0)
+            if (this.dataGridCmp.CurrentRowIndex < 0 || this.dataGridCmp.VisibleRowCount == 0)
             {
                 MessageBox.Show("请选择要删除的记录", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 return;
@@ -649,7 +649,7 @@ namespace WeldaVex.forms
 
         private void dataGridCmp_Click(object sender, System.EventArgs e)
         {
-            if (this.dataGridCmp.CurrentRowIndex < 0)
+            if (this.dataGridCmp.CurrentRowIndex < 0 || this.dataGridCmp.VisibleRowCount == 0)
             {
                 return;
             }
@@ -847,6 +847,7 @@ namespace WeldaVex.forms
             this.dataGridCmp.Location = new System.Drawing.Point(0, 15);
             this.dataGridCmp.Name = "dataGridCmp";
             this.dataGridCmp.PreferredRowHeight = 29;
+            this.dataGridCmp.ReadOnly = true;
             this.dataGridCmp.SelectionBackColor = System.Drawing.Color.Red;
             this.dataGridCmp.SelectionForeColor = System.Drawing.Color.Black;
             this.dataGridCmp.Size = new System.Drawing.Size(240, 266);

@@ -113,6 +113,7 @@ namespace WeldaVex.forms
             this.dataGridBlacklist.Location = new System.Drawing.Point(0, 0);
             this.dataGridBlacklist.Name = "dataGridBlacklist";
             this.dataGridBlacklist.PreferredRowHeight = 28;
+            this.dataGridBlacklist.ReadOnly = true;
             this.dataGridBlacklist.SelectionBackColor = System.Drawing.Color.Red;
             this.dataGridBlacklist.SelectionForeColor = System.Drawing.Color.Black;
             this.dataGridBlacklist.Size = new System.Drawing.Size(240, 307);
@@ -276,7 +277,7 @@ namespace WeldaVex.forms
         /// <param name="e"></param>
         private void menuItemManage_Click(object sender, EventArgs e)
         {
-            if (dataGridBlacklist.CurrentRowIndex < 0)
+            if (dataGridBlacklist.CurrentRowIndex < 0 || dataGridBlacklist.VisibleRowCount == 0)
             {
                 MessageBox.Show("请选择一个黑名单", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return;
@@ -639,7 +640,7 @@ namespace WeldaVex.forms
         /// <param name="e"></param>
         private void dataGridBlacklist_Click(object sender, EventArgs e)
         {
-            if (dataGridBlacklist.CurrentRowIndex < 0)
+            if (dataGridBlacklist.CurrentRowIndex < 0 || dataGridBlacklist.VisibleRowCount == 0)
             {
                 return;
             }

@@ -376,7 +376,8 @@ namespace BELVIRA.forms
         {
             try
             {
-                Process.Start("fexplore.exe", MyConst.BACKUP_DIR);
+                // Quoted, without the trailing "\": Mono parses the arguments like a shell.
+                Process.Start("fexplore.exe", "\"" + MyConst.BACKUP_DIR.TrimEnd('\\') + "\"");
             }
             catch (Exception exception)
             {

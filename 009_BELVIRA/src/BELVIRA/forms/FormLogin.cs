@@ -62,10 +62,9 @@ namespace BELVIRA.forms
                     frm.ShowDialog();
                     frm.Dispose();
                     frm = null;
-                    // Mono keeps the mouse captured by the box clicked to open the picker, and
-                    // gives the box the focus back after ShowDialog returns.
-                    textBoxPoliceId.Capture = false;
-                    BeginInvoke(new MethodInvoker(delegate { focus = false; }));
+                    // Mono captures the mouse for the clicked box once this handler returns, and
+                    // gives it the focus back: release both after that.
+                    BeginInvoke(new MethodInvoker(delegate { textBoxPoliceId.Capture = false; focus = false; }));
                 }
 
                 checkBoxNewUser.Focus();
@@ -88,8 +87,7 @@ namespace BELVIRA.forms
                     frm.ShowDialog();
                     frm.Dispose();
                     frm = null;
-                    textBoxPolice.Capture = false;
-                    BeginInvoke(new MethodInvoker(delegate { focus = false; }));
+                    BeginInvoke(new MethodInvoker(delegate { textBoxPolice.Capture = false; focus = false; }));
                 }
 
                 checkBoxNewUser.Focus();

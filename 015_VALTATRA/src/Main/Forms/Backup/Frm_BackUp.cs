@@ -175,7 +175,7 @@ namespace VALTATRA.Main.Forms.Backup
 				{
 					// Opens the backup root in fexplore.exe so the user can browse the backups or
 					// copy them off the device.
-					System.Diagnostics.Process.Start("fexplore.exe", VALTATRA.Public.PublicVar._AppPath + "\\备份\\");
+					System.Diagnostics.Process.Start("fexplore.exe", "\"" + VALTATRA.Public.PublicVar._AppPath + "\\备份\"");
 				}
 				else
 				{

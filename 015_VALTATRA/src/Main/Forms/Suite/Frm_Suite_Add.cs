@@ -1,6 +1,6 @@
 /*
  * Adds a crew member: Frm_Suite_Update's name and phone boxes and checks, with no suiteId loaded,
- * saving a new T_SuiteInfo row whose F_PersonId follows the highest one (0001, 0002, ...).
+ * saving a new T_SuiteInfo row whose F_PersonId follows the highest number (0001, 0002, ...).
  * isAdd tells the list that a row was added; the form stays open for the next one.
  */
 using System;
@@ -21,8 +21,7 @@ namespace VALTATRA.Main.Forms.Suite
 			string db = VALTATRA.Public.PublicVar._AppPath + "\\database\\Config.db3";
 			try
 			{
-				string id = DBHelper.SQLite.executeScalar(db, "SELECT F_PersonId FROM T_SuiteInfo ORDER BY F_PersonId DESC");
-				id = (id == "") ? "0001" : Utils.Text.getNextOrderId(id, 4);
+				string id = DBHelper.SQLite.executeScalar(db, "SELECT IFNULL(MAX(CAST(F_PersonId AS INTEGER)), 0) + 1 FROM T_SuiteInfo").PadLeft(4, '0');
 
 				global::DBHelper.ParamSQL insert = new global::DBHelper.ParamSQL();
 				insert.sql = "INSERT INTO T_SuiteInfo(F_PersonId,F_Name,F_TEL) VALUES(@id,@name,@tel)";
