@@ -259,6 +259,7 @@ public class RegistrationTests
             Answer(Dialog<DicPicker.FormDicPicker>(p => { type.Text = "030000 管制刀具"; p.DialogResult = DialogResult.OK; }));
             Call(form, "textBoxArticleType_GotFocus", form, EventArgs.Empty);
             Assert.False(Field<TextBox>(form, "textBoxDrugType").Enabled);
+            Application.DoEvents();
             Answer(Dialog<DicPicker.FormDicPicker>(p => { type.Text = "090000 毒品"; p.DialogResult = DialogResult.OK; }));
             Call(form, "textBoxArticleType_GotFocus", form, EventArgs.Empty);
             Assert.True(Field<TextBox>(form, "textBoxDrugType").Enabled);

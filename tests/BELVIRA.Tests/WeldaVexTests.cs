@@ -39,12 +39,12 @@ public class WeldaVexTests
         };
         timer.Start();
     }
-    internal static Func<Form, Action> Message(List<string> shown)
+    internal static Func<Form, Action> Message(List<string> shown, DialogResult answer = DialogResult.OK)
     {
         return f => f.GetType().Name != "MessageBoxForm" ? null : (Action)(() =>
         {
             shown.Add(Field<string>(f, "msgbox_text"));
-            f.DialogResult = DialogResult.OK;
+            f.DialogResult = answer;
         });
     }
     internal static Func<Form, Action> Dialog<T>(Action<T> act) where T : Form

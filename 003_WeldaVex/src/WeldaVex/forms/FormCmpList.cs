@@ -773,7 +773,7 @@ namespace WeldaVex.forms
             this.labelTitle.ForeColor = System.Drawing.Color.Red;
             this.labelTitle.Location = new System.Drawing.Point(0, 0);
             this.labelTitle.Name = "labelTitle";
-            this.labelTitle.Size = new System.Drawing.Size(240, 15);
+            this.labelTitle.Size = new System.Drawing.Size(240, 16);
             this.labelTitle.Text = "共 100 条记录";
             // 
             // panelBottom

@@ -221,7 +221,9 @@ namespace BELVIRA.forms
                 dic.ShowDialog();
                 dic.Dispose();
                 dic = null;
-                this.focus = false;
+                // Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
+                this.textBoxArticleType.Capture = false;
+                BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
 
                 if (this.textBoxArticleType.Text.StartsWith("090"))
                 {
@@ -246,7 +248,8 @@ namespace BELVIRA.forms
                 dic.ShowDialog();
                 dic.Dispose();
                 dic = null;
-                this.focus = false;
+                this.textBoxDrugType.Capture = false;
+                BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
             }
             this.buttonCamera1.Focus();
         }
@@ -260,7 +263,8 @@ namespace BELVIRA.forms
                 dic.ShowDialog();
                 dic.Dispose();
                 dic = null;
-                this.focus = false;
+                this.textBoxUnit.Capture = false;
+                BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
             }
             this.buttonCamera1.Focus();
         }
@@ -591,7 +595,8 @@ namespace BELVIRA.forms
                 this.articlePhoto4 = string.Format("{0}{1}\\{2}.jpg", MyConst.PHOTO_DIR, "20" + articleId.Substring(12, 6), articleId + "z4");
                 if (System.IO.File.Exists(this.articlePhoto1))
                 {
-                    this.pictureBoxPhoto1.Image = new Bitmap(this.articlePhoto1);
+                    // Read through File, so that the backslash path is mapped on Mono too (GDI+ opens paths itself).
+                    this.pictureBoxPhoto1.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(this.articlePhoto1)));
                     this.labelNoPhoto1.Visible = false;
                 }
                 else
@@ -600,7 +605,7 @@ namespace BELVIRA.forms
                 }
                 if (System.IO.File.Exists(this.articlePhoto2))
                 {
-                    this.pictureBoxPhoto2.Image = new Bitmap(this.articlePhoto2);
+                    this.pictureBoxPhoto2.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(this.articlePhoto2)));
                     this.labelNoPhoto2.Visible = false;
                 }
                 else
@@ -609,7 +614,7 @@ namespace BELVIRA.forms
                 }
                 if (System.IO.File.Exists(this.articlePhoto3))
                 {
-                    this.pictureBoxPhoto3.Image = new Bitmap(this.articlePhoto3);
+                    this.pictureBoxPhoto3.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(this.articlePhoto3)));
                     this.labelNoPhoto3.Visible = false;
                 }
                 else
@@ -618,7 +623,7 @@ namespace BELVIRA.forms
                 }
                 if (System.IO.File.Exists(this.articlePhoto4))
                 {
-                    this.pictureBoxPhoto4.Image = new Bitmap(this.articlePhoto4);
+                    this.pictureBoxPhoto4.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(this.articlePhoto4)));
                     this.labelNoPhoto4.Visible = false;
                 }
                 else

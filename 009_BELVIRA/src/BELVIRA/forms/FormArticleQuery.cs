@@ -85,7 +85,9 @@ namespace BELVIRA.forms
 				fd.ShowDialog();
 				fd.Dispose();
 				fd = null;
-				this.focus = false;
+				// Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
+				textBox.Capture = false;
+				BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
 			}
 			this.buttonClear.Focus();
 		}

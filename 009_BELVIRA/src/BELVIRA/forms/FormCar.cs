@@ -252,7 +252,9 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                focus = false;
+                // Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
+                textBoxPlateType.Capture = false;
+                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
             }
             buttonCamera1.Focus();
         }
@@ -265,7 +267,8 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                focus = false;
+                textBoxCarType.Capture = false;
+                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
             }
             buttonCamera1.Focus();
         }
@@ -278,7 +281,8 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                focus = false;
+                textBoxRegion.Capture = false;
+                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
             }
             buttonCamera1.Focus();
         }
@@ -291,7 +295,8 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                focus = false;
+                textBoxLetter.Capture = false;
+                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
             }
             buttonCamera1.Focus();
         }
@@ -304,7 +309,8 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                focus = false;
+                textBoxColor.Capture = false;
+                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
             }
             buttonCamera1.Focus();
         }
@@ -317,7 +323,8 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                focus = false;
+                textBoxUseNature.Capture = false;
+                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
             }
             buttonCamera1.Focus();
         }
@@ -626,7 +633,8 @@ namespace BELVIRA.forms
 
                 if (File.Exists(carPhoto1))
                 {
-                    pictureBoxPhoto1.Image = new Bitmap(carPhoto1);
+                    // Read through File, so that the backslash path is mapped on Mono too (GDI+ opens paths itself).
+                    pictureBoxPhoto1.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(carPhoto1)));
 
                     labelNoPhoto1.Visible = false;
                 }
@@ -636,7 +644,7 @@ namespace BELVIRA.forms
                 }
                 if (File.Exists(carPhoto2))
                 {
-                    pictureBoxPhoto2.Image = new Bitmap(carPhoto2);
+                    pictureBoxPhoto2.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(carPhoto2)));
 
                     labelNoPhoto2.Visible = false;
                 }
@@ -646,7 +654,7 @@ namespace BELVIRA.forms
                 }
                 if (File.Exists(carPhoto3))
                 {
-                    pictureBoxPhoto3.Image = new Bitmap(carPhoto3);
+                    pictureBoxPhoto3.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(carPhoto3)));
 
                     labelNoPhoto3.Visible = false;
                 }
@@ -656,7 +664,7 @@ namespace BELVIRA.forms
                 }
                 if (File.Exists(carPhoto4))
                 {
-                    pictureBoxPhoto4.Image = new Bitmap(carPhoto4);
+                    pictureBoxPhoto4.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(carPhoto4)));
 
                     labelNoPhoto4.Visible = false;
                 }

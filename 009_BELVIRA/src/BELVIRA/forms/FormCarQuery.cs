@@ -129,7 +129,9 @@ namespace BELVIRA.forms
 				fd.ShowDialog();
 				fd.Dispose();
 				fd = null;
-				this.focus = false;
+				// Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
+				this.textBoxRegion.Capture = false;
+				BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
 			}
 			// Moving focus away afterwards lets a later focus on the box open the picker again.
 			this.buttonClear.Focus();
@@ -144,7 +146,8 @@ namespace BELVIRA.forms
 				fd.ShowDialog();
 				fd.Dispose();
 				fd = null;
-				this.focus = false;
+				this.textBoxLetter.Capture = false;
+				BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
 			}
 			this.buttonClear.Focus();
 		}

@@ -406,6 +406,8 @@ namespace BELVIRA.forms
 			this.dataGrid.SelectionBackColor = System.Drawing.Color.Red;
 			this.dataGrid.SelectionForeColor = System.Drawing.Color.Black;
 			this.dataGrid.Size = new System.Drawing.Size(240, 280);
+			// Docked, so the step buttons stay in view where the menu takes part of the client area (Mono).
+			this.dataGrid.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dataGrid.TabIndex = 5;
 			// 
 			// but_back
@@ -439,6 +441,7 @@ namespace BELVIRA.forms
 			this.panel1.Location = new System.Drawing.Point(0, 282);
 			this.panel1.Name = "panel1";
 			this.panel1.Size = new System.Drawing.Size(240, 25);
+			this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
 			// 
 			// FormDicTwoGrade
 			// 

@@ -349,7 +349,9 @@ namespace BELVIRA.forms
 				form.ShowDialog();//显示窗体
 				form.Dispose();
 				form = null;
-				focus = false;
+				// Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
+				textBoxIdCard.Capture = false;
+				BeginInvoke(new MethodInvoker(delegate { focus = false; }));
 			}
 			this.buttonCamera.Focus();
 
@@ -394,7 +396,8 @@ namespace BELVIRA.forms
 				form.ShowDialog();
 				form.Dispose();
 				form = null;
-				focus = false;
+				textBoxPersonType.Capture = false;
+				BeginInvoke(new MethodInvoker(delegate { focus = false; }));
 			}
 			this.buttonCamera.Focus();
 		}
@@ -412,7 +415,8 @@ namespace BELVIRA.forms
 				form.ShowDialog();
 				form.Dispose();
 				form = null;
-				focus = false;
+				textBoxNation.Capture = false;
+				BeginInvoke(new MethodInvoker(delegate { focus = false; }));
 			}
 			this.buttonCamera.Focus();
 		}
@@ -506,7 +510,8 @@ namespace BELVIRA.forms
 				if(File.Exists(photoPath))
 				{
 					this.pictureBoxPhoto.SizeMode = PictureBoxSizeMode.CenterImage;
-					this.pictureBoxPhoto.Image = new System.Drawing.Bitmap(photoPath);
+					// Read through File, so that the backslash path is mapped on Mono too (GDI+ opens paths itself).
+					this.pictureBoxPhoto.Image = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(photoPath)));
 					this.labelNoPhoto.Visible = false;
 					this.personPhoto = photoPath;
 				}
@@ -640,7 +645,7 @@ namespace BELVIRA.forms
 				this.personPhoto = MyConst.PHOTO_DIR+"20"+this.personId.Substring(12, 6)+"\\"+this.personId+".jpg";
 				if(File.Exists(this.personPhoto))
 				{
-					this.pictureBoxPhoto.Image = new System.Drawing.Bitmap(this.personPhoto);
+					this.pictureBoxPhoto.Image = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(this.personPhoto)));
 					this.labelNoPhoto.Visible = false;
 				}
 				else

@@ -82,7 +82,9 @@ namespace BELVIRA.forms
 				form.ShowDialog();
 				form.Dispose();
 				form = null;
-				this.focus = false;
+				// Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
+				this.textBoxCardId.Capture = false;
+				BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
 			}
 			this.buttonClear.Focus();
 		}

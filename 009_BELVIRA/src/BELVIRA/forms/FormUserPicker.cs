@@ -276,6 +276,8 @@ namespace BELVIRA.forms
             string userId = this.dataGridUsers[this.dataGridUsers.CurrentRowIndex, 0].ToString();
             if (User.deleteUser(userId))
             {
+                // Mono's grid keeps the deleted row selected in the new list: unselect it first.
+                this.dataGridUsers.UnSelect(this.dataGridUsers.CurrentRowIndex);
                 this.bindList();
             }
             else
