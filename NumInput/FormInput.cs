@@ -69,7 +69,7 @@ namespace NumInput
 
             this.ClientSize = new Size(KEY_WIDTH * 4, 28 + 4 * KEY_HEIGHT);
             this.ControlBox = false;
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.FormBorderStyle = FormBorderStyle.None;
             this.KeyPreview = true;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.Manual;

@@ -1,6 +1,7 @@
 // Stand-in for Microsoft.WindowsMobile.Forms.CameraCaptureDialog (the device camera). A shot is
 // the picture named by the setting CAMERA_PICTURE, scaled to Resolution and written to
-// FileName; without that setting the camera is cancelled, as when the user closes it.
+// FileName (a new file for each shot unless DefaultFileName names one); without that setting the
+// camera is cancelled, as when the user closes it.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -27,7 +28,7 @@ namespace Microsoft.WindowsMobile.Forms
             string picture = Environment.GetEnvironmentVariable("CAMERA_PICTURE");
             if (string.IsNullOrEmpty(picture) || !File.Exists(picture))
                 return DialogResult.Cancel;
-            string name = string.IsNullOrEmpty(DefaultFileName) ? "camera.jpg" : DefaultFileName;
+            string name = string.IsNullOrEmpty(DefaultFileName) ? "IMG_" + Guid.NewGuid().ToString("N") + ".jpg" : DefaultFileName;
             string dir = string.IsNullOrEmpty(InitialDirectory) ? Path.GetTempPath() : InitialDirectory;
             FileName = Path.IsPathRooted(name) ? name : Path.Combine(dir, name);
             using (Image source = Image.FromFile(picture))

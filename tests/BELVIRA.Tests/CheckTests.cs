@@ -156,6 +156,7 @@ public class CheckTests
     {
         var shown = new List<string>();
         SQLite.executeNonQuery(MyConst.DB_CHECK, null, "DELETE FROM T_AlarmPerson");
+        SQLite.executeNonQuery(MyConst.DB_CHECK, null, "DELETE FROM T_AlarmCar");
         for (int i = 0; i < 11; i++) Assert.True(WeldaVex.impl.Compare.execute("张伟明", "110101198005121236"));
         Assert.True(WeldaVex.impl.Compare.executeCar("吴建平", ""));
         DataTable found = null;

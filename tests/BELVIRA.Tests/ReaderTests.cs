@@ -87,7 +87,9 @@ public class ReaderTests
         using (Start(form))
         {
             Read(form);
-            Until(() => Status(form) == readDone && File.Exists(Path.Combine(TEMP, "wz.xml")) && Xml("id", "value") == id);
+            // the labels are filled on the form's thread, after the file is written
+            Until(() => Status(form) == readDone && File.Exists(Path.Combine(TEMP, "wz.xml")) && Xml("id", "value") == id
+                && ((Label)Get(form, "labelCardIdVal")).Text == id);
             Assert.Equal("李梅", Xml("name", "value"));
             Assert.Equal("2", Xml("sex", "id"));
             Assert.Equal("19920715", Xml("birthday", "value"));
@@ -98,7 +100,6 @@ public class ReaderTests
             Assert.Equal("20350601", Xml("endDate", "value"));
             using (Bitmap photo = new Bitmap(Path.Combine(TEMP, "zp.jpg")))
                 Assert.Equal(new Size(102, 126), photo.Size);
-            Assert.Equal(id, ((Label)Get(form, "labelCardIdVal")).Text);
             form.Close();
         }
         Assert.Equal("0", File.ReadAllText(POWER));

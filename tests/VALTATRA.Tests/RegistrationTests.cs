@@ -267,6 +267,11 @@ namespace VALTATRA.Tests
             using (Frm_Order_List f = new Frm_Order_List())
             {
                 Show(f);
+                // Other tests' orders may sort first: select this order's row.
+                DataGrid grid = (DataGrid)Get(f, "dataGridTradeList");
+                int row = 0;
+                while (grid[row, 0].ToString().Trim() != id) row++;
+                grid.CurrentRowIndex = row;
                 Assert.Contains("该班次下有途经站点信息，请先删除途经站点然后再删除该班次。", Call(f, "menuItem6_Click", DialogResult.Yes));
                 Assert.NotNull(Order.GetOrder(id));
                 TRoute.DeleteRoute(Scalar(configDb, "SELECT F_Id FROM T_RouteInfo WHERE F_OrderId='" + id + "' AND F_RouteType='1'"), id);

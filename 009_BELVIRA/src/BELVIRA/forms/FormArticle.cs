@@ -221,9 +221,8 @@ namespace BELVIRA.forms
                 dic.ShowDialog();
                 dic.Dispose();
                 dic = null;
-                // Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
-                this.textBoxArticleType.Capture = false;
-                BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
+                // Mono captures the mouse for the box and keeps it focused once this handler returns: undo both after.
+                BeginInvoke(new MethodInvoker(delegate { this.textBoxArticleType.Capture = false; this.tabControlArticle.Focus(); this.focus = false; }));
 
                 if (this.textBoxArticleType.Text.StartsWith("090"))
                 {
@@ -248,8 +247,7 @@ namespace BELVIRA.forms
                 dic.ShowDialog();
                 dic.Dispose();
                 dic = null;
-                this.textBoxDrugType.Capture = false;
-                BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
+                BeginInvoke(new MethodInvoker(delegate { this.textBoxDrugType.Capture = false; this.tabControlArticle.Focus(); this.focus = false; }));
             }
             this.buttonCamera1.Focus();
         }
@@ -263,8 +261,7 @@ namespace BELVIRA.forms
                 dic.ShowDialog();
                 dic.Dispose();
                 dic = null;
-                this.textBoxUnit.Capture = false;
-                BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
+                BeginInvoke(new MethodInvoker(delegate { this.textBoxUnit.Capture = false; this.tabControlArticle.Focus(); this.focus = false; }));
             }
             this.buttonCamera1.Focus();
         }
@@ -1017,7 +1014,8 @@ namespace BELVIRA.forms
             this.pictureBoxPhoto4.Location = new System.Drawing.Point(121, 169);
             this.pictureBoxPhoto4.Name = "pictureBoxPhoto4";
             this.pictureBoxPhoto4.Size = new System.Drawing.Size(116, 79);
-            this.pictureBoxPhoto4.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            // Stretched as after a capture: Mono draws no centred image larger than its box.
+            this.pictureBoxPhoto4.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             // 
             // textBox2
             // 
@@ -1035,7 +1033,7 @@ namespace BELVIRA.forms
             this.pictureBoxPhoto3.Location = new System.Drawing.Point(3, 169);
             this.pictureBoxPhoto3.Name = "pictureBoxPhoto3";
             this.pictureBoxPhoto3.Size = new System.Drawing.Size(116, 79);
-            this.pictureBoxPhoto3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.pictureBoxPhoto3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             // 
             // textBox3
             // 
@@ -1214,7 +1212,7 @@ namespace BELVIRA.forms
             this.pictureBoxPhoto2.Location = new System.Drawing.Point(121, 34);
             this.pictureBoxPhoto2.Name = "pictureBoxPhoto2";
             this.pictureBoxPhoto2.Size = new System.Drawing.Size(116, 79);
-            this.pictureBoxPhoto2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.pictureBoxPhoto2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             // 
             // textBox1
             // 
@@ -1243,7 +1241,7 @@ namespace BELVIRA.forms
             this.pictureBoxPhoto1.Location = new System.Drawing.Point(3, 34);
             this.pictureBoxPhoto1.Name = "pictureBoxPhoto1";
             this.pictureBoxPhoto1.Size = new System.Drawing.Size(116, 79);
-            this.pictureBoxPhoto1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.pictureBoxPhoto1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             // 
             // textBoxPhoto
             // 

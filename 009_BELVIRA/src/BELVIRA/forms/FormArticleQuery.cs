@@ -1,7 +1,8 @@
 /*
  * Modal dialog for the article query criteria, shaped like FormCarQuery. The public fields seed
  * the text boxes on load and are overwritten from them only when OK is chosen. Article type and
- * drug type are picked from the dictionaries, as FormArticle fills them.
+ * drug type are picked from the dictionaries, as FormArticle fills them, opened on a mouse-up (not on
+ * focus: under Mono the focus comes back to the box after the picker and would reopen it).
  */
 using System;
 using System.Windows.Forms;
@@ -66,12 +67,12 @@ namespace BELVIRA.forms
 			DialogResult = DialogResult.OK;
 		}
 
-		private void textBoxArticleType_GotFocus(object sender, EventArgs e)
+		private void textBoxArticleType_Click(object sender, EventArgs e)
 		{
 			pick(this.textBoxArticleType, "物品类别", "T_ArticleType");
 		}
 
-		private void textBoxDrugType_GotFocus(object sender, EventArgs e)
+		private void textBoxDrugType_Click(object sender, EventArgs e)
 		{
 			pick(this.textBoxDrugType, "毒品类别", "T_DrugType");
 		}
@@ -85,9 +86,7 @@ namespace BELVIRA.forms
 				fd.ShowDialog();
 				fd.Dispose();
 				fd = null;
-				// Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
-				textBox.Capture = false;
-				BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
+				this.focus = false;
 			}
 			this.buttonClear.Focus();
 		}
@@ -143,7 +142,7 @@ namespace BELVIRA.forms
 			this.textBoxArticleType.Name = "textBoxArticleType";
 			this.textBoxArticleType.Size = new System.Drawing.Size(230, 21);
 			this.textBoxArticleType.TabIndex = 1;
-			this.textBoxArticleType.GotFocus += new System.EventHandler(this.textBoxArticleType_GotFocus);
+			this.textBoxArticleType.MouseUp += new System.Windows.Forms.MouseEventHandler(this.textBoxArticleType_Click);
 			// 
 			// label2, textBoxDrugType
 			// 
@@ -155,7 +154,7 @@ namespace BELVIRA.forms
 			this.textBoxDrugType.Name = "textBoxDrugType";
 			this.textBoxDrugType.Size = new System.Drawing.Size(230, 21);
 			this.textBoxDrugType.TabIndex = 2;
-			this.textBoxDrugType.GotFocus += new System.EventHandler(this.textBoxDrugType_GotFocus);
+			this.textBoxDrugType.MouseUp += new System.Windows.Forms.MouseEventHandler(this.textBoxDrugType_Click);
 			// 
 			// FormArticleQuery
 			// 

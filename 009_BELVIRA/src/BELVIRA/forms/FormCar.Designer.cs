@@ -180,7 +180,8 @@ namespace BELVIRA.forms
             this.pictureBoxPhoto4.Location = new System.Drawing.Point(121, 168);
             this.pictureBoxPhoto4.Name = "pictureBoxPhoto4";
             this.pictureBoxPhoto4.Size = new System.Drawing.Size(116, 79);
-            this.pictureBoxPhoto4.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            // Stretched as after a capture: Mono draws no centred image larger than its box.
+            this.pictureBoxPhoto4.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             // 
             // textBox2
             // 
@@ -198,7 +199,7 @@ namespace BELVIRA.forms
             this.pictureBoxPhoto3.Location = new System.Drawing.Point(3, 168);
             this.pictureBoxPhoto3.Name = "pictureBoxPhoto3";
             this.pictureBoxPhoto3.Size = new System.Drawing.Size(116, 79);
-            this.pictureBoxPhoto3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.pictureBoxPhoto3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             // 
             // textBox3
             // 
@@ -302,7 +303,7 @@ namespace BELVIRA.forms
             this.pictureBoxPhoto2.Location = new System.Drawing.Point(121, 34);
             this.pictureBoxPhoto2.Name = "pictureBoxPhoto2";
             this.pictureBoxPhoto2.Size = new System.Drawing.Size(116, 79);
-            this.pictureBoxPhoto2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.pictureBoxPhoto2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             // 
             // textBox1
             // 
@@ -331,7 +332,7 @@ namespace BELVIRA.forms
             this.pictureBoxPhoto1.Location = new System.Drawing.Point(3, 34);
             this.pictureBoxPhoto1.Name = "pictureBoxPhoto1";
             this.pictureBoxPhoto1.Size = new System.Drawing.Size(116, 79);
-            this.pictureBoxPhoto1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.pictureBoxPhoto1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             // 
             // textBoxPhoto
             // 

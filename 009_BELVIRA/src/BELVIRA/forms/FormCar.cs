@@ -252,9 +252,8 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                // Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
-                textBoxPlateType.Capture = false;
-                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
+                // Mono captures the mouse for the box and keeps it focused once this handler returns: undo both after.
+                BeginInvoke(new MethodInvoker(delegate { textBoxPlateType.Capture = false; tabControlCar.Focus(); focus = false; }));
             }
             buttonCamera1.Focus();
         }
@@ -267,8 +266,7 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                textBoxCarType.Capture = false;
-                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
+                BeginInvoke(new MethodInvoker(delegate { textBoxCarType.Capture = false; tabControlCar.Focus(); focus = false; }));
             }
             buttonCamera1.Focus();
         }
@@ -281,8 +279,7 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                textBoxRegion.Capture = false;
-                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
+                BeginInvoke(new MethodInvoker(delegate { textBoxRegion.Capture = false; tabControlCar.Focus(); focus = false; }));
             }
             buttonCamera1.Focus();
         }
@@ -295,8 +292,7 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                textBoxLetter.Capture = false;
-                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
+                BeginInvoke(new MethodInvoker(delegate { textBoxLetter.Capture = false; tabControlCar.Focus(); focus = false; }));
             }
             buttonCamera1.Focus();
         }
@@ -309,8 +305,7 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                textBoxColor.Capture = false;
-                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
+                BeginInvoke(new MethodInvoker(delegate { textBoxColor.Capture = false; tabControlCar.Focus(); focus = false; }));
             }
             buttonCamera1.Focus();
         }
@@ -323,8 +318,7 @@ namespace BELVIRA.forms
                 dg.ShowDialog();
                 dg.Dispose();
                 dg = null;
-                textBoxUseNature.Capture = false;
-                BeginInvoke(new MethodInvoker(delegate { focus = false; }));
+                BeginInvoke(new MethodInvoker(delegate { textBoxUseNature.Capture = false; tabControlCar.Focus(); focus = false; }));
             }
             buttonCamera1.Focus();
         }

@@ -129,9 +129,8 @@ namespace BELVIRA.forms
 				fd.ShowDialog();
 				fd.Dispose();
 				fd = null;
-				// Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
-				this.textBoxRegion.Capture = false;
-				BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
+				// Mono captures the mouse for the box and keeps it focused once this handler returns: undo both after.
+				BeginInvoke(new MethodInvoker(delegate { this.textBoxRegion.Capture = false; this.buttonClear.Focus(); this.focus = false; }));
 			}
 			// Moving focus away afterwards lets a later focus on the box open the picker again.
 			this.buttonClear.Focus();
@@ -146,8 +145,7 @@ namespace BELVIRA.forms
 				fd.ShowDialog();
 				fd.Dispose();
 				fd = null;
-				this.textBoxLetter.Capture = false;
-				BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
+				BeginInvoke(new MethodInvoker(delegate { this.textBoxLetter.Capture = false; this.buttonClear.Focus(); this.focus = false; }));
 			}
 			this.buttonClear.Focus();
 		}

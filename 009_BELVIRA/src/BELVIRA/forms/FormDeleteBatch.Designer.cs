@@ -156,7 +156,8 @@ namespace BELVIRA.forms
 
         private void menuItemOK_Click(object sender, EventArgs e)
         {
-            if (DateTime.Compare(this.dateTimePickerStart.Value, this.dateTimePickerEnd.Value) > 0)
+            // By day: both pickers start at now, the start made a moment after the end.
+            if (DateTime.Compare(this.dateTimePickerStart.Value.Date, this.dateTimePickerEnd.Value.Date) > 0)
             {
                 MessageBox.Show("您选择的时间段有误,请重新选择", "注意", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return;

@@ -349,9 +349,8 @@ namespace BELVIRA.forms
 				form.ShowDialog();//显示窗体
 				form.Dispose();
 				form = null;
-				// Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
-				textBoxIdCard.Capture = false;
-				BeginInvoke(new MethodInvoker(delegate { focus = false; }));
+				// Mono captures the mouse for the box and keeps it focused once this handler returns: undo both after.
+				BeginInvoke(new MethodInvoker(delegate { textBoxIdCard.Capture = false; this.buttonCamera.Focus(); focus = false; }));
 			}
 			this.buttonCamera.Focus();
 
@@ -396,8 +395,7 @@ namespace BELVIRA.forms
 				form.ShowDialog();
 				form.Dispose();
 				form = null;
-				textBoxPersonType.Capture = false;
-				BeginInvoke(new MethodInvoker(delegate { focus = false; }));
+				BeginInvoke(new MethodInvoker(delegate { textBoxPersonType.Capture = false; this.buttonCamera.Focus(); focus = false; }));
 			}
 			this.buttonCamera.Focus();
 		}
@@ -415,8 +413,7 @@ namespace BELVIRA.forms
 				form.ShowDialog();
 				form.Dispose();
 				form = null;
-				textBoxNation.Capture = false;
-				BeginInvoke(new MethodInvoker(delegate { focus = false; }));
+				BeginInvoke(new MethodInvoker(delegate { textBoxNation.Capture = false; this.buttonCamera.Focus(); focus = false; }));
 			}
 			this.buttonCamera.Focus();
 		}
@@ -871,7 +868,8 @@ namespace BELVIRA.forms
 			this.pictureBoxPhoto.Location = new System.Drawing.Point(4, 177);
 			this.pictureBoxPhoto.Name = "pictureBoxPhoto";
 			this.pictureBoxPhoto.Size = new System.Drawing.Size(140, 105);
-			this.pictureBoxPhoto.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+			// Stretched as after a capture: Mono draws no centred image larger than its box.
+			this.pictureBoxPhoto.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
 			// 
 			// label8
 			// 

@@ -1,7 +1,8 @@
 /*
  * Modal dialog for the person query criteria, shaped like FormCarQuery. The public fields seed
  * the text boxes on load and are overwritten from them only when OK is chosen. The name is typed
- * with the input panel, the ID number on the numeric keypad.
+ * with the input panel, the ID number on the numeric keypad, opened on a mouse-up (not on focus: under
+ * Mono the focus comes back to the box after the keypad and would reopen it).
  */
 using System;
 using System.Windows.Forms;
@@ -72,7 +73,7 @@ namespace BELVIRA.forms
 			Utils.InputMethod.inputPY(inputPanel, true);
 		}
 
-		private void textBoxCardId_GotFocus(object sender, EventArgs e)
+		private void textBoxCardId_Click(object sender, EventArgs e)
 		{
 			inputPanel.Enabled = false;
 			if (false == focus)
@@ -82,9 +83,7 @@ namespace BELVIRA.forms
 				form.ShowDialog();
 				form.Dispose();
 				form = null;
-				// Mono keeps the box's mouse capture and gives it the focus back after ShowDialog.
-				this.textBoxCardId.Capture = false;
-				BeginInvoke(new MethodInvoker(delegate { this.focus = false; }));
+				this.focus = false;
 			}
 			this.buttonClear.Focus();
 		}
@@ -155,7 +154,7 @@ namespace BELVIRA.forms
 			this.textBoxCardId.Name = "textBoxCardId";
 			this.textBoxCardId.Size = new System.Drawing.Size(230, 21);
 			this.textBoxCardId.TabIndex = 2;
-			this.textBoxCardId.GotFocus += new System.EventHandler(this.textBoxCardId_GotFocus);
+			this.textBoxCardId.MouseUp += new System.Windows.Forms.MouseEventHandler(this.textBoxCardId_Click);
 			// 
 			// FormPersonQuery
 			// 
