@@ -64,7 +64,7 @@ namespace BELVIRA.forms
                     frm = null;
                     // Mono captures the mouse for the clicked box once this handler returns, and
                     // gives it the focus back: release both after that.
-                    BeginInvoke(new MethodInvoker(delegate { textBoxPoliceId.Capture = false; focus = false; }));
+                    BeginInvoke(new MethodInvoker(delegate { textBoxPoliceId.Capture = false; checkBoxNewUser.Focus(); focus = false; }));
                 }
 
                 checkBoxNewUser.Focus();
@@ -87,7 +87,7 @@ namespace BELVIRA.forms
                     frm.ShowDialog();
                     frm.Dispose();
                     frm = null;
-                    BeginInvoke(new MethodInvoker(delegate { textBoxPolice.Capture = false; focus = false; }));
+                    BeginInvoke(new MethodInvoker(delegate { textBoxPolice.Capture = false; checkBoxNewUser.Focus(); focus = false; }));
                 }
 
                 checkBoxNewUser.Focus();
