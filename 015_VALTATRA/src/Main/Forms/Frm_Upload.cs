@@ -1,63 +1,30 @@
 /*
- * Uploads the records not yet uploaded, in a bar like FormActive's that shows WS's progress text.
+ * Uploads the records not yet uploaded, in FormActive's bar that shows WS's progress text.
  * Flag picks what: 0 passengers (T_Person), 1 the vehicle (T_ConfigInfo), 2 the orders with their
  * routes (T_OrderInfo). Rows go one by one through WS, which marks them; the first refusal stops
  * the run and its message stays shown.
  */
 using System;
 using System.Data;
-using System.Threading;
-using System.Windows.Forms;
 using VALTATRA.COM;
 using VALTATRA.Public;
 
 namespace VALTATRA.Main.Forms
 {
-    public partial class Frm_Upload : Form
+    public class Frm_Upload : SystemSet.FormActive
     {
         /// <summary>
         /// 0:乘客信息 1:车辆信息 2:班次线路信息
         /// </summary>
         public int Flag = 0;
-        private WS ws;
         public Frm_Upload()
         {
-            InitializeComponent();
-            try
-            {
-                ws = new WS(PublicVar._CompanyNum);
-                ws.CallWebEvent += new CallWebDelegate(showCallWebDelegate);
-            }
-            catch (Exception ex)
-            {
-                MsgBox.error(ex.Message);
-            }
+            this.Text = "信息上传";
         }
 
-        private void FormUpload_Load(object sender, EventArgs e)
+        protected override void run()
         {
-            Thread t = new Thread(upload);
-            t.Start();
-            t = null;
-        }
-
-        #region 窗体关闭事件
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-        #endregion
-
-        delegate void ShowCallWebDelegate(CallWebEvent e);
-        public void showCallWeb(CallWebEvent e)
-        {
-            lblMessage.Text = e.result;
-        }
-        public void showCallWebDelegate(CallWebEvent e)
-        {
-            object[] obj = { e };
-            this.Invoke(new ShowCallWebDelegate(showCallWeb), obj);
-            obj = null;
+            upload();
         }
 
         private void upload()

@@ -9,7 +9,7 @@ namespace VALTATRA.Main.Forms.SystemSet
     public partial class FormActive : Form
     {
         public string imei;
-        private WS ws;
+        protected WS ws;
         public FormActive()
         {
             InitializeComponent();
@@ -26,7 +26,7 @@ namespace VALTATRA.Main.Forms.SystemSet
 
         private void FormUpload_Load(object sender, EventArgs e)
         {
-            Thread t = new Thread(activeDevice);
+            Thread t = new Thread(run);
             t.Start();
             t = null;
         }
@@ -48,6 +48,12 @@ namespace VALTATRA.Main.Forms.SystemSet
             object[] obj = { e };
             this.Invoke(new ShowCallWebDelegate(showCallWeb), obj);
             obj = null;
+        }
+
+        /// <summary>The call the bar shows the progress of, on its own thread.</summary>
+        protected virtual void run()
+        {
+            activeDevice();
         }
 
         private void activeDevice()
