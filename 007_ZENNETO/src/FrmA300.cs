@@ -141,6 +141,17 @@ namespace ZENNETO {
             this.BeginInvoke(showCardInfo, null);
         }
 
+        private void showCmpList() {
+            if (MessageBox.Show("发现黑名单人员!\r\n是否马上查看比对详情?", "注意",
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1) == DialogResult.Yes) {
+                WeldaVex.forms.FormCmpList frmCmpList = new WeldaVex.forms.FormCmpList(cardInfo.name, cardInfo.id , true);
+                frmCmpList.ShowDialog();
+                frmCmpList.Dispose();
+                frmCmpList = null;
+            }
+        }
+
         private void clearControls() {
             this.labelNameVal.Text = "";
             this.labelSexVal.Text = "";
@@ -322,14 +333,8 @@ namespace ZENNETO {
 
                 if (isCmp) {
                     this.setStatuBarText("正在与黑名单比对...");
-                    if (WeldaVex.impl.Compare.execute(cardInfo.name, cardInfo.id)
-                            && MessageBox.Show("发现黑名单人员!\r\n是否马上查看比对详情?", "注意",
-                            MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
-                            MessageBoxDefaultButton.Button1) == DialogResult.Yes) {
-                        WeldaVex.forms.FormCmpList frmCmpList = new WeldaVex.forms.FormCmpList(cardInfo.name, cardInfo.id , true);
-                        frmCmpList.ShowDialog();
-                        frmCmpList.Dispose();
-                        frmCmpList = null;
+                    if (WeldaVex.impl.Compare.execute(cardInfo.name, cardInfo.id)) {
+                        this.Invoke(new dlgShowCmpList(showCmpList));
                     }
                 }
 

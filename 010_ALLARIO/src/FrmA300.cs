@@ -408,6 +408,18 @@ namespace ALLARIO
             }
         }
 
+        private delegate void CmpListDelegate();
+        private void cmpListDelegate()
+        {
+            if (MessageBox.Show("发现黑名单人员!\r\n是否马上查看比对详情?", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+            {
+                WeldaVex.forms.FormCmpList frm = new WeldaVex.forms.FormCmpList(card.Name, card.ID, true);
+                frm.ShowDialog();
+                frm.Dispose();
+                frm = null;
+            }
+        }
+
         private void clearup()
         {
             try
@@ -454,13 +466,7 @@ namespace ALLARIO
                         setStatusbar("正在与黑名单比对...");
                         if (WeldaVex.impl.Compare.execute(card.Name, card.ID))
                         {
-                            if (MessageBox.Show("发现黑名单人员!\r\n是否马上查看比对详情?", "注意", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
-                            {
-                                WeldaVex.forms.FormCmpList frm = new WeldaVex.forms.FormCmpList(card.Name, card.ID, true);
-                                frm.ShowDialog();
-                                frm.Dispose();
-                                frm = null;
-                            }
+                            this.Invoke(new CmpListDelegate(cmpListDelegate));
                         }
                         
                     }

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -105,16 +108,35 @@ public class ReaderTests
         Assert.Equal("0", File.ReadAllText(POWER));
     }
 
-    private static void ComparesAndSavesCheck(Form form, string readDone)
+    // The card is on the Focus list: the prompt's 是 shows the comparison list on the form's thread,
+    // its 返回 closes it and the reader goes on.
+    private static void ComparesHitShowsListAndSavesCheck(Form form, string readDone)
     {
         string id = PutCard(true);
-        using (Start(form))
+        var shown = new List<string>();
+        DataTable found = null;
+        bool onFormThread = false;
+        Assert.True(WeldaVex.impl.FocusPerson.addFocus(new Models.FocusInfo { name = "李梅", cardId = id, addTime = "20261218100000" }));
+        try
         {
-            Read(form);
-            Until(() => CheckRows(id) == 1 && Status(form) == readDone);
-            Assert.False(File.Exists(Path.Combine(TEMP, "wz.xml")));
-            form.Close();
+            using (Start(form))
+            {
+                WeldaVexTests.Answer(WeldaVexTests.Message(shown, DialogResult.Yes), WeldaVexTests.Dialog<WeldaVex.forms.FormCmpList>(f =>
+                {
+                    found = WeldaVexTests.Grid(f, "dataGridCmp").Copy();
+                    onFormThread = !form.InvokeRequired; // shown from the reading thread, the list can hang
+                    WeldaVexTests.Call(f, "menuItemBack_Click");
+                }));
+                Read(form);
+                Until(() => CheckRows(id) == 1 && Status(form) == readDone);
+                Assert.Contains("发现黑名单人员", shown.Single());
+                Assert.True(onFormThread);
+                Assert.Equal(id, found.Rows.Cast<DataRow>().Single()["F_CARDID"]);
+                Assert.False(File.Exists(Path.Combine(TEMP, "wz.xml")));
+                form.Close();
+            }
         }
+        finally { DBHelper.SQLite.executeNonQuery(App.MyConst.DB_FOCUS, null, "DELETE FROM Focus WHERE F_CARDID='" + id + "'"); }
     }
 
     private static void NoCardWritesNothing(Form form, string noCard)
@@ -137,9 +159,9 @@ public class ReaderTests
     }
 
     [Fact]
-    public void OldReader_ComparesAndSavesCheck()
+    public void OldReader_ComparesHitShowsListAndSavesCheck()
     {
-        ComparesAndSavesCheck(new ZENNETO.FrmA300("1", "1", "tester"), "读卡成功，请重新放卡，按【F1】键读卡...");
+        ComparesHitShowsListAndSavesCheck(new ZENNETO.FrmA300("1", "1", "tester"), "读卡成功，请重新放卡，按【F1】键读卡...");
     }
 
     [Fact]
@@ -155,9 +177,9 @@ public class ReaderTests
     }
 
     [Fact]
-    public void NewReader_ComparesAndSavesCheck()
+    public void NewReader_ComparesHitShowsListAndSavesCheck()
     {
-        ComparesAndSavesCheck(new ALLARIO.FrmA300("1", "1", "tester"), "请放卡，按【F1】键读卡...");
+        ComparesHitShowsListAndSavesCheck(new ALLARIO.FrmA300("1", "1", "tester"), "请放卡，按【F1】键读卡...");
     }
 
     [Fact]

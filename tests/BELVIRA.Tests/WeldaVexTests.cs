@@ -82,6 +82,23 @@ public class WeldaVexTests
                 Assert.Empty(Grid(form, "dataGridBlacklist").Select("F_ID='Drug'"));
             }
             finally { File.Move(MyConst.DB_DRUG + ".off", MyConst.DB_DRUG); }
+            // A list opened from the home grid and changed there gives a new count once it closes.
+            Call(form, "bindList");
+            DataGrid grid = Field<DataGrid>(form, "dataGridBlacklist");
+            DataRow focus = Grid(form, "dataGridBlacklist").Select("F_ID='Focus'")[0];
+            grid.CurrentRowIndex = focus.Table.Rows.IndexOf(focus);
+            int count = int.Parse(focus["F_ROWNUM"].ToString());
+            try
+            {
+                Answer(Dialog<FormCmpList>(f =>
+                {
+                    Assert.True(FocusPerson.addFocus(new Models.FocusInfo { name = "测试首页", cardId = "110101199507171350", addTime = "20261218100000" }));
+                    f.Close();
+                }));
+                Call(grid, "OnClick", EventArgs.Empty);
+                Assert.Equal((count + 1).ToString(), Grid(form, "dataGridBlacklist").Select("F_ID='Focus'")[0]["F_ROWNUM"]);
+            }
+            finally { SQLite.executeNonQuery(MyConst.DB_FOCUS, null, "DELETE FROM Focus WHERE F_NAME='测试首页'"); }
         }
     }
 
@@ -100,6 +117,11 @@ public class WeldaVexTests
                 Call(list, "buttonNext_Click");
                 Assert.Equal("王志强", Grid(list, "dataGridCmp").Rows.Cast<DataRow>().Last()["F_NAME"]);
                 Assert.Equal("2/2", Field<Label>(list, "labelPageNum").Text);
+                // A search from page 2 starts on the first page.
+                Answer(Dialog<FormCompare>(f => { Field<TextBox>(f, "textBoxName").Text = "测试3"; Call(f, "menuItemOK_Click"); }));
+                Call(list, "menuItemCmp_Click");
+                Assert.Equal("1/1", Field<Label>(list, "labelPageNum").Text);
+                Assert.Equal("测试3", Grid(list, "dataGridCmp").Rows.Cast<DataRow>().Single()["F_NAME"]);
             }
             using (var cars = new FormCmpCarList(FormCmpCarList.CMPType.CMP_SUSPECTCAR))
             {

@@ -332,6 +332,7 @@ namespace WeldaVex.forms
                 this.letter = formCompareCar.letter;
                 this.carNumberLast = formCompareCar.CarNumber;
                 this.carNumber = this.region + this.letter + this.carNumberLast;
+                this.pageIndex = 0;
                 this.bindList();
             }
             formCompareCar.Dispose();

@@ -252,6 +252,7 @@ namespace WeldaVex.forms
             {
                 this.name = form.name;
                 this.cardId = form.cardId;
+                this.pageIndex = 0;
                 this.bindList();
             }
             form.Dispose();
@@ -346,6 +347,7 @@ namespace WeldaVex.forms
             {
                 this.name = form.name;
                 this.cardId = form.cardId;
+                this.pageIndex = 0;
                 this.bindList();
             }
             form.Dispose();

@@ -121,6 +121,8 @@ namespace WeldaVex.forms
             this.dataGridBlacklist.TableStyles.Add(tableBlacklist0);
             this.dataGridBlacklist.CurrentCellChanged += new System.EventHandler(this.dataGridBlacklist_CurrentCellChanged);
             this.dataGridBlacklist.Click += new System.EventHandler(this.dataGridBlacklist_Click);
+            // Mono raises no Activated when the list window closes: the list is refreshed after it.
+            this.dataGridBlacklist.Click += new System.EventHandler(this.menuItemRefresh_Click);
             // 
             // FormHome
             // 
