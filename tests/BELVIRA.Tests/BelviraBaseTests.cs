@@ -244,12 +244,30 @@ public class BelviraBaseTests
         SQLite.executeNonQuery(MyConst.DB_LOG, null, "INSERT INTO Log(Level,Content,Time) VALUES('E','old fault','20130101120000')");
         var list = new FormLogList();
         int rows = 0; string title = "", pages = "", details = "";
+        var titles = new List<string>();
         Answer(On<FormLogList>(f => { rows = ((DataTable)Field<DataGrid>(f, "dataGridLog").DataSource).Rows.Count; pages = Field<Label>(f, "labelPageNum").Text; }),
-            On<FormLogList>(f => Click(f, "menuItemQuery_Click")),
+            On<FormLogList>(f => { WeldaVexTests.ClickRow(Field<DataGrid>(f, "dataGridLog"), 8); Click(f, "menuItemQuery_Click"); }),
             On<FormLogFind>(f =>
             {
+                // While the form opens, Mono gives the start picker the focus, takes it and gives it back.
+                var start = Field<DateTimePicker>(f, "dateTimePickerStart");
+                start.Focus(); Field<Button>(f, "buttonClear").Focus(); start.Focus();
                 Field<RadioButton>(f, "radioButtonError").Checked = true;
-                Field<TextBox>(f, "textBoxTimeStart").Text = DateTime.Now.ToString("yyyy-MM-dd");
+                Click(f, "menuItemOK_Click");
+            }),
+            On<FormLogList>(f =>
+            {
+                titles.Add(Field<Label>(f, "labelTitle").Text);
+                try { WeldaVexTests.ClickRow(Field<DataGrid>(f, "dataGridLog"), 1); } catch (Exception e) { titles.Add(e.InnerException.Message); }
+                Click(f, "menuItemQuery_Click");
+            }),
+            On<FormLogFind>(f =>
+            {
+                // The start date picked with the drop-down, which takes the focus and gives it back.
+                var start = Field<DateTimePicker>(f, "dateTimePickerStart");
+                typeof(DateTimePicker).GetMethod("OnDropDown", All).Invoke(start, new object[] { EventArgs.Empty });
+                Field<Button>(f, "buttonClear").Focus(); start.Focus();
+                Field<RadioButton>(f, "radioButtonError").Checked = true;
                 Click(f, "menuItemOK_Click");
             }),
             On<FormLogList>(f => { title = Field<Label>(f, "labelTitle").Text; Click(f, "menuItemDetails_Click"); }),
@@ -258,6 +276,7 @@ public class BelviraBaseTests
         Show(list);
         Assert.Equal(11, rows);
         Assert.Equal("1/2", pages);
+        Assert.Equal(new[] { "系统日志,共 2 条" }, titles);
         Assert.Equal("系统日志,共 1 条", title);
         Assert.Contains("【日志类型】异常日志", details);
         Assert.Contains("fault", details);

@@ -84,14 +84,22 @@ public class RegistrationTests
         using (var form = new FormCarList())
         {
             form.Show();
+            DataGrid grid = Field<DataGrid>(form, "dataGridCar");
             Assert.Equal("未上传车辆信息,共 10 条", Field<Label>(form, "labelTitle").Text);
-            Assert.Equal(10, ((DataTable)Field<DataGrid>(form, "dataGridCar").DataSource).Rows.Count);
-            SQLite.executeNonQuery(MyConst.DB_JCZ, null, "UPDATE T_JCZ_CJCAR SET F_ISUPLOAD='0' WHERE F_CARID='" + Id("W", 0) + "'");
+            Assert.Equal(10, ((DataTable)grid.DataSource).Rows.Count);
+            // A row clicked low on the page, then a shorter list: its rows still take a click.
+            WeldaVexTests.ClickRow(grid, 8);
             Field<RadioButton>(form, "radioBtnUpload").Checked = true;
+            WeldaVexTests.ClickRow(grid, 0);
+            Assert.Equal(Id("W", 0), grid[grid.CurrentRowIndex, 0]);
+            SQLite.executeNonQuery(MyConst.DB_JCZ, null, "UPDATE T_JCZ_CJCAR SET F_ISUPLOAD='0' WHERE F_CARID='" + Id("W", 0) + "'");
             Field<RadioButton>(form, "radioBtnNoUpload").Checked = true;
             Assert.Equal("1/2", Field<Label>(form, "labelPageNum").Text);
+            WeldaVexTests.ClickRow(grid, 8);
             Call(form, "buttonNext_Click", form, EventArgs.Empty);
-            Assert.Equal(1, ((DataTable)Field<DataGrid>(form, "dataGridCar").DataSource).Rows.Count);
+            Assert.Equal(1, ((DataTable)grid.DataSource).Rows.Count);
+            WeldaVexTests.ClickRow(grid, 0);
+            Assert.Equal(Id("W", 0), grid[grid.CurrentRowIndex, 0]);
         }
     }
 
@@ -121,13 +129,16 @@ public class RegistrationTests
             picker.Show();
             DataGrid grid = Field<DataGrid>(picker, "dataGrid");
             Assert.Equal(6, ((DataTable)grid.DataSource).Rows.Count);
-            grid.CurrentRowIndex = 0; // H00 货车
+            WeldaVexTests.ClickRow(grid, 5); // Z00 专项作业车
             Call(picker, "but_next_Click", picker, EventArgs.Empty);
-            Assert.Equal(4, ((DataTable)grid.DataSource).Rows.Count);
-            grid.CurrentRowIndex = 1;
+            Assert.Equal(2, ((DataTable)grid.DataSource).Rows.Count);
+            // Back selects Z00 again; its two rows still take a click after the next step down.
+            Call(picker, "but_back_Click", picker, EventArgs.Empty);
+            Call(picker, "but_next_Click", picker, EventArgs.Empty);
+            WeldaVexTests.ClickRow(grid, 1);
             Call(picker, "menuItemOK_Click", picker, EventArgs.Empty);
         }
-        Assert.Equal("H21 中型普通货车", box.Text);
+        Assert.Equal("Z31 小型专项作业车", box.Text);
     }
 
     [Fact]

@@ -22,6 +22,14 @@ public class WeldaVexTests
     }
     internal static T Field<T>(object target, string name) { return (T)target.GetType().GetField(name, All).GetValue(target); }
     internal static DataTable Grid(Form form, string name) { return (DataTable)Field<DataGrid>(form, name).DataSource; }
+    // Clicks a grid's row as the stylus does: a mouse-down and -up on its second cell.
+    internal static void ClickRow(DataGrid grid, int row)
+    {
+        System.Drawing.Rectangle cell = grid.GetCellBounds(row, 1);
+        var at = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0);
+        typeof(DataGrid).GetMethod("OnMouseDown", All).Invoke(grid, new object[] { at });
+        typeof(DataGrid).GetMethod("OnMouseUp", All).Invoke(grid, new object[] { at });
+    }
     internal static int Count(string db, string sql) { return int.Parse(SQLite.executeScalar(db, null, sql)); }
 
     // Acts on the modal dialogs a job opens, in order: each step waits for the topmost modal form

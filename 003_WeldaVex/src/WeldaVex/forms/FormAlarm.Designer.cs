@@ -458,6 +458,8 @@ namespace WeldaVex.forms
             System.Data.DataTable dt = null;
             try
             {
+                // Mono's grid keeps the old row selected in a new, shorter list: unselect it first.
+                if (this.dataGridAlarm.CurrentRowIndex >= 0) this.dataGridAlarm.UnSelect(this.dataGridAlarm.CurrentRowIndex);
                 if (this.radioBtnCar.Checked)
                 {
                     dt = WeldaVex.impl.Alarm.getCarAlarmList(pageIndex, PAGE_SIZE, ref rowCount);

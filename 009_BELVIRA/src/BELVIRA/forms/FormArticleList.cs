@@ -878,6 +878,8 @@ namespace BELVIRA.forms
                             dataTable.Rows[i]["F_UPLOADTIME"] = Utils.DateTime.toLong(dataTable.Rows[i]["F_UPLOADTIME"].ToString().Trim());
                         }
                     }
+                    // Mono's grid keeps the old row selected in a new, shorter list: unselect it first.
+                    if (dataGridArticle.CurrentRowIndex >= 0) dataGridArticle.UnSelect(dataGridArticle.CurrentRowIndex);
                     dataGridArticle.DataSource = dataTable;
                     if (this.rowCount > 0)
                     {

@@ -761,6 +761,8 @@ namespace BELVIRA.forms
 							dt.Rows[i]["F_UPLOADTIME"] = Utils.DateTime.toLong(dt.Rows[i]["F_UPLOADTIME"].ToString().Trim());
 						}
 					}
+					// Mono's grid keeps the old row selected in a new, shorter list: unselect it first.
+					if (dataGridCar.CurrentRowIndex >= 0) dataGridCar.UnSelect(dataGridCar.CurrentRowIndex);
 					dataGridCar.DataSource = dt;
 					if (this.rowCount > 0)
 					{

@@ -282,6 +282,8 @@ namespace BELVIRA.forms
 
 				if (0 < dataTable.Rows.Count)
 				{
+					// Mono's grid keeps the old row selected in a new, shorter list: unselect it first.
+					if (dataGrid.CurrentRowIndex >= 0) dataGrid.UnSelect(dataGrid.CurrentRowIndex);
 					dataGrid.DataSource = dataTable;
 
 					dataGrid.TableStyles.Clear();

@@ -107,7 +107,8 @@ namespace BELVIRA.forms
 
         }
 
-        private void dateTimePickerStart_LostFocus(object sender, EventArgs e)
+        // The drop-down arms the fill, not a lost focus: Mono takes the focus off and back while the form opens.
+        private void dateTimePickerStart_DropDown(object sender, EventArgs e)
         {
             this.starTimeEnable = true;
         }
@@ -120,7 +121,7 @@ namespace BELVIRA.forms
             }
         }
 
-        private void dateTimePickerEnd_LostFocus(object sender, EventArgs e)
+        private void dateTimePickerEnd_DropDown(object sender, EventArgs e)
         {
             this.endTimeEnable = true;
         }
@@ -223,7 +224,7 @@ namespace BELVIRA.forms
             this.dateTimePickerStart.Size = new System.Drawing.Size(32, 22);
             this.dateTimePickerStart.TabIndex = 1;
             this.dateTimePickerStart.GotFocus += dateTimePickerStart_GotFocus;
-            this.dateTimePickerStart.LostFocus += dateTimePickerStart_LostFocus;
+            this.dateTimePickerStart.DropDown += dateTimePickerStart_DropDown;
             // 
             // dateTimePickerEnd
             // 
@@ -234,7 +235,7 @@ namespace BELVIRA.forms
             this.dateTimePickerEnd.Size = new System.Drawing.Size(32, 22);
             this.dateTimePickerEnd.TabIndex = 2;
             this.dateTimePickerEnd.GotFocus += dateTimePickerEnd_GotFocus;
-            this.dateTimePickerEnd.LostFocus += dateTimePickerEnd_LostFocus;
+            this.dateTimePickerEnd.DropDown += dateTimePickerEnd_DropDown;
             // 
             // label3
             // 

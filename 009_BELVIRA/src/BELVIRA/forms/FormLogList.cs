@@ -180,6 +180,8 @@ namespace BELVIRA.forms {
                         dt.Rows[i]["Level"] = (dt.Rows[i]["Level"].ToString().Trim() == "E") ? "异常日志" : "运行日志";
                     }
 
+                    // Mono's grid keeps the old row selected in a new, shorter list: unselect it first.
+                    if (dataGridLog.CurrentRowIndex >= 0) dataGridLog.UnSelect(dataGridLog.CurrentRowIndex);
                     dataGridLog.DataSource = dt;
 
                     //默认选择第一条记录

@@ -391,7 +391,7 @@ namespace BELVIRA.forms
 			if(!focus)
 			{
 				focus = true;
-				DicPicker.FormDicPicker form = new DicPicker.FormDicPicker(this.textBoxPersonType, "民族", App.MyConst.DB_DIC, "T_PersonType");
+				DicPicker.FormDicPicker form = new DicPicker.FormDicPicker(this.textBoxPersonType, "人员类型", App.MyConst.DB_DIC, "T_PersonType");
 				form.ShowDialog();
 				form.Dispose();
 				form = null;

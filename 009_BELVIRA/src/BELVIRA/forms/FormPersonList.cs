@@ -467,6 +467,8 @@ namespace BELVIRA.forms {
                         }
                         dataTable.Rows[i]["F_SEX"] = Utils.Text.getAfterStr(dataTable.Rows[i]["F_SEX"].ToString(), " ");
                     }
+                    // Mono's grid keeps the old row selected in a new, shorter list: unselect it first.
+                    if (dataGridPerson.CurrentRowIndex >= 0) dataGridPerson.UnSelect(dataGridPerson.CurrentRowIndex);
                     dataGridPerson.DataSource = dataTable;
                     if (rowCount > 0) {
                         dataGridPerson.Select(0);
