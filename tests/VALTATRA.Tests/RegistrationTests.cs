@@ -172,7 +172,7 @@ namespace VALTATRA.Tests
         }
 
         [Fact]
-        public void ReadCard_SaveRegistersOnceEvenWithoutPhoto()
+        public void ReadCard_SaveRegistersOnceEvenWithoutPhoto_AndKeepsPhotoAfterCancelledRead()
         {
             File.Delete("\\zp.jpg");
             Trip(NewOrder());
@@ -191,6 +191,29 @@ namespace VALTATRA.Tests
                 Assert.False(f.IsSave);
                 f.Close();
             }
+            // A card read as F1 does, its form cancelled, then read again and saved: the passenger
+            // keeps the card's photo.
+            string card = Path.GetTempFileName(), setting = Environment.GetEnvironmentVariable("READER_CARD");
+            File.WriteAllText(card, "李四\n1\n01\n19850505\n北京市西城区\n110102198505050011\n西城分局\n20100101\n20300101\n");
+            Environment.SetEnvironmentVariable("READER_CARD", card);
+            using (Frm_Person_Station f = new Frm_Person_Station())
+            {
+                Show(f);
+                foreach (string button in new[] { "N_Cancel_Click", "N_Save_Click" })
+                {
+                    Timer press = new Timer();
+                    press.Interval = 50;
+                    press.Tick += delegate { foreach (Form o in Application.OpenForms) if (o is Frm_Person_Info) { press.Stop(); Call(o, button); break; } };
+                    press.Start();
+                    Call(f, "readThread");
+                    press.Dispose();
+                }
+                f.Close();
+            }
+            Environment.SetEnvironmentVariable("READER_CARD", setting);
+            File.Delete(card);
+            string photo = Scalar(passengerDb, "SELECT F_PHOTOPATH FROM T_Person WHERE F_ORDER_ID='" + PersonPublic.OrderId + "' AND F_CARDID='110102198505050011'");
+            Assert.NotEqual(0, new FileInfo(PublicVar._AppPath + "/photo/person" + photo.Replace('\\', '/')).Length);
         }
 
         [Fact]

@@ -60,7 +60,7 @@ namespace VALTATRA.Main.Forms.Person
                 this.labelReserveVal.Text = Utils.DateTime.toLong(IdCard.startDate) + "~";
                 this.labelReserveVal.Text += Utils.DateTime.toLong(IdCard.endDate);
                 // Photo is read from a fixed file in the device root.
-                this.pictureBox.Image = new System.Drawing.Bitmap(System.IO.File.OpenRead("\\zp.jpg"));
+                this.pictureBox.Image = new System.Drawing.Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes("\\zp.jpg")));
             }
             catch
             {
