@@ -130,6 +130,13 @@ public class WeldaVexTests
                 Call(list, "menuItemCmp_Click");
                 Assert.Equal("1/1", Field<Label>(list, "labelPageNum").Text);
                 Assert.Equal("测试3", Grid(list, "dataGridCmp").Rows.Cast<DataRow>().Single()["F_NAME"]);
+                // A search with no hit, then one with a hit, shows that row.
+                foreach (string name in new[] { "测试无此人", "测试3" })
+                {
+                    Answer(Dialog<FormCompare>(f => { Field<TextBox>(f, "textBoxName").Text = name; Call(f, "menuItemOK_Click"); }));
+                    Call(list, "menuItemCmp_Click");
+                }
+                Assert.Equal("测试3", Grid(list, "dataGridCmp").Rows.Cast<DataRow>().Single()["F_NAME"]);
             }
             using (var cars = new FormCmpCarList(FormCmpCarList.CMPType.CMP_SUSPECTCAR))
             {

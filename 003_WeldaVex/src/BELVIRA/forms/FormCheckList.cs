@@ -208,8 +208,8 @@ namespace BELVIRA.forms
                         myTable.Rows[i]["F_CheckTime"] = Utils.DateTime.toLong(myTable.Rows[i]["F_CheckTime"].ToString().Trim());
                     }
 
-                    // Mono's grid keeps the old row selected in a new, shorter list: unselect it first.
-                    if (this.dataGridCheck.CurrentRowIndex >= 0) this.dataGridCheck.UnSelect(this.dataGridCheck.CurrentRowIndex);
+                    // Mono's grid keeps the old row selected in a new, shorter list: unselect it first, if the grid still has it.
+                    if (this.dataGridCheck.DataSource != null && this.dataGridCheck.CurrentRowIndex >= 0 && this.dataGridCheck.CurrentRowIndex < ((DataTable)this.dataGridCheck.DataSource).Rows.Count) this.dataGridCheck.UnSelect(this.dataGridCheck.CurrentRowIndex);
                     this.dataGridCheck.DataSource = (DataTable)myTable;
                     if (this.rowCount > 0) {
                         this.dataGridCheck.Select(0);

@@ -585,8 +585,8 @@ namespace WeldaVex.forms
                     this.buttonBack.Enabled = false;
                     this.buttonLast.Enabled = true;
                 }
-                // Mono's grid keeps the old row selected in a new, shorter list: unselect it first.
-                if (this.dataGridCmp.CurrentRowIndex >= 0) this.dataGridCmp.UnSelect(this.dataGridCmp.CurrentRowIndex);
+                // Mono's grid keeps the old row selected in a new, shorter list: unselect it first, if the grid still has it.
+                if (this.dataGridCmp.DataSource != null && this.dataGridCmp.CurrentRowIndex >= 0 && this.dataGridCmp.CurrentRowIndex < ((DataTable)this.dataGridCmp.DataSource).Rows.Count) this.dataGridCmp.UnSelect(this.dataGridCmp.CurrentRowIndex);
                 this.dataGridCmp.DataSource = targetDataTable;
                 if (this.rowCount > 0)
                     this.dataGridCmp.Select(0);

@@ -593,8 +593,8 @@ namespace WeldaVex.forms
                 }
 
 
-                // Mono's grid keeps the old row selected in a new list: unselect it first.
-                if (dataGridBlacklist.CurrentRowIndex >= 0) dataGridBlacklist.UnSelect(dataGridBlacklist.CurrentRowIndex);
+                // Mono's grid keeps the old row selected in a new list: unselect it first, if the grid still has it.
+                if (dataGridBlacklist.DataSource != null && dataGridBlacklist.CurrentRowIndex >= 0 && dataGridBlacklist.CurrentRowIndex < ((DataTable)dataGridBlacklist.DataSource).Rows.Count) dataGridBlacklist.UnSelect(dataGridBlacklist.CurrentRowIndex);
                 dataGridBlacklist.DataSource = dataTable;
 
                 if (dataTable.Rows.Count > 0)
