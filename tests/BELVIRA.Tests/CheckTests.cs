@@ -158,6 +158,15 @@ public class CheckTests
         SQLite.executeNonQuery(MyConst.DB_CHECK, null, "DELETE FROM T_AlarmPerson");
         SQLite.executeNonQuery(MyConst.DB_CHECK, null, "DELETE FROM T_AlarmCar");
         for (int i = 0; i < 11; i++) Assert.True(WeldaVex.impl.Compare.execute("张伟明", "110101198005121236"));
+        // Opened with no vehicle alarm, the empty list logs no error and the person alarms show.
+        SQLite.executeNonQuery(MyConst.DB_LOG, null, "DELETE FROM Log");
+        using (var form = new FormAlarm())
+        {
+            form.Show();
+            W.Field<RadioButton>(form, "radioBtnPerson").Checked = true;
+            Assert.Equal(10, W.Grid(form, "dataGridAlarm").Rows.Count);
+        }
+        Assert.Equal("0", SQLite.executeScalar(MyConst.DB_LOG, null, "SELECT COUNT(0) FROM Log WHERE Level='E'"));
         Assert.True(WeldaVex.impl.Compare.executeCar("吴建平", ""));
         DataTable found = null;
         using (var form = new FormAlarm())

@@ -470,6 +470,8 @@ namespace WeldaVex.forms
                         {
                             dt.Rows[i]["F_AlarmTime"] = Utils.DateTime.toLong(dt.Rows[i]["F_AlarmTime"].ToString().Trim());
                         }
+                        // The read-only grid adds no rows; Mono's grid throws when an empty list that allows new rows gets the focus.
+                        dt.DefaultView.AllowNew = false;
                         this.dataGridAlarm.DataSource = dt;
                         if (rowCount > 0)
                         {
@@ -488,6 +490,8 @@ namespace WeldaVex.forms
                         {
                             dt.Rows[i]["F_AlarmTime"] = Utils.DateTime.toLong(dt.Rows[i]["F_AlarmTime"].ToString().Trim());
                         }
+                        // The read-only grid adds no rows; Mono's grid throws when an empty list that allows new rows gets the focus.
+                        dt.DefaultView.AllowNew = false;
                         this.dataGridAlarm.DataSource = dt;
                         if (rowCount > 0)
                         {
