@@ -89,7 +89,7 @@ namespace BELVIRA.forms
                         dt.Rows[i]["F_CheckTime"] = Utils.DateTime.toLong(dt.Rows[i]["F_CheckTime"].ToString().Trim());
                     }
                     // Mono's grid keeps the old row selected in a new, shorter list: unselect it first, if the grid still has it.
-                    if (this.dataGridCheck.DataSource != null && this.dataGridCheck.CurrentRowIndex >= 0 && this.dataGridCheck.CurrentRowIndex < ((DataTable)this.dataGridCheck.DataSource).Rows.Count) this.dataGridCheck.UnSelect(this.dataGridCheck.CurrentRowIndex);
+                    if (this.dataGridCheck.CurrentRowIndex >= 0 && this.dataGridCheck.CurrentRowIndex < ((DataTable)this.dataGridCheck.DataSource).Rows.Count) this.dataGridCheck.UnSelect(this.dataGridCheck.CurrentRowIndex);
                     // The read-only grid adds no rows; Mono's grid throws when an empty list that allows new rows gets the focus.
                     dt.DefaultView.AllowNew = false;
                     this.dataGridCheck.DataSource = dt;

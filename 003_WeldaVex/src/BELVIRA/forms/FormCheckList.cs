@@ -209,7 +209,7 @@ namespace BELVIRA.forms
                     }
 
                     // Mono's grid keeps the old row selected in a new, shorter list: unselect it first, if the grid still has it.
-                    if (this.dataGridCheck.DataSource != null && this.dataGridCheck.CurrentRowIndex >= 0 && this.dataGridCheck.CurrentRowIndex < ((DataTable)this.dataGridCheck.DataSource).Rows.Count) this.dataGridCheck.UnSelect(this.dataGridCheck.CurrentRowIndex);
+                    if (this.dataGridCheck.CurrentRowIndex >= 0 && this.dataGridCheck.CurrentRowIndex < ((DataTable)this.dataGridCheck.DataSource).Rows.Count) this.dataGridCheck.UnSelect(this.dataGridCheck.CurrentRowIndex);
                     // The read-only grid adds no rows; Mono's grid throws when an empty list that allows new rows gets the focus.
                     myTable.DefaultView.AllowNew = false;
                     this.dataGridCheck.DataSource = (DataTable)myTable;

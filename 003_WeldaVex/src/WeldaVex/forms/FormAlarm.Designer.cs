@@ -459,7 +459,7 @@ namespace WeldaVex.forms
             try
             {
                 // Mono's grid keeps the old row selected in a new, shorter list: unselect it first, if the grid still has it.
-                if (this.dataGridAlarm.DataSource != null && this.dataGridAlarm.CurrentRowIndex >= 0 && this.dataGridAlarm.CurrentRowIndex < ((System.Data.DataTable)this.dataGridAlarm.DataSource).Rows.Count) this.dataGridAlarm.UnSelect(this.dataGridAlarm.CurrentRowIndex);
+                if (this.dataGridAlarm.CurrentRowIndex >= 0 && this.dataGridAlarm.CurrentRowIndex < ((System.Data.DataTable)this.dataGridAlarm.DataSource).Rows.Count) this.dataGridAlarm.UnSelect(this.dataGridAlarm.CurrentRowIndex);
                 if (this.radioBtnCar.Checked)
                 {
                     dt = WeldaVex.impl.Alarm.getCarAlarmList(pageIndex, PAGE_SIZE, ref rowCount);

@@ -586,7 +586,7 @@ namespace WeldaVex.forms
                     this.buttonLast.Enabled = true;
                 }
                 // Mono's grid keeps the old row selected in a new, shorter list: unselect it first, if the grid still has it.
-                if (this.dataGridCmp.DataSource != null && this.dataGridCmp.CurrentRowIndex >= 0 && this.dataGridCmp.CurrentRowIndex < ((DataTable)this.dataGridCmp.DataSource).Rows.Count) this.dataGridCmp.UnSelect(this.dataGridCmp.CurrentRowIndex);
+                if (this.dataGridCmp.CurrentRowIndex >= 0 && this.dataGridCmp.CurrentRowIndex < ((DataTable)this.dataGridCmp.DataSource).Rows.Count) this.dataGridCmp.UnSelect(this.dataGridCmp.CurrentRowIndex);
                 // The read-only grid adds no rows; Mono's grid throws when an empty list that allows new rows gets the focus.
                 targetDataTable.DefaultView.AllowNew = false;
                 this.dataGridCmp.DataSource = targetDataTable;

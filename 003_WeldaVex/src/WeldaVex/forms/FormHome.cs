@@ -594,7 +594,7 @@ namespace WeldaVex.forms
 
 
                 // Mono's grid keeps the old row selected in a new list: unselect it first, if the grid still has it.
-                if (dataGridBlacklist.DataSource != null && dataGridBlacklist.CurrentRowIndex >= 0 && dataGridBlacklist.CurrentRowIndex < ((DataTable)dataGridBlacklist.DataSource).Rows.Count) dataGridBlacklist.UnSelect(dataGridBlacklist.CurrentRowIndex);
+                if (dataGridBlacklist.CurrentRowIndex >= 0 && dataGridBlacklist.CurrentRowIndex < ((DataTable)dataGridBlacklist.DataSource).Rows.Count) dataGridBlacklist.UnSelect(dataGridBlacklist.CurrentRowIndex);
                 // The read-only grid adds no rows; Mono's grid throws when an empty list that allows new rows gets the focus.
                 dataTable.DefaultView.AllowNew = false;
                 dataGridBlacklist.DataSource = dataTable;
