@@ -176,7 +176,7 @@ namespace Syvivex.A300.ClassLibraryCard
                 expectIndex++; ;
             }
             Debug.WriteLine(sbuf.getIndex() + "times end......" + times);
-            return times > 0;
+            return expectIndex >= expect.Length;
         }
 
         bool SelectCard()
@@ -205,7 +205,7 @@ namespace Syvivex.A300.ClassLibraryCard
                 expectIndex++;
             }
             Debug.WriteLine(sbuf.getIndex() + " .SelectCard. timeout......." + times);
-            return times > 0;
+            return expectIndex >= expect.Length;
         }
 
         bool ReadCard()
@@ -233,7 +233,7 @@ namespace Syvivex.A300.ClassLibraryCard
 
             times = 10;
             int len = sbuf.getByte(5) * 256 + sbuf.getByte(6);
-            while (times >= 0 && sbuf.getIndex() < len + 2)
+            while (times >= 0 && sbuf.getIndex() < len + 7)
             {
                 Thread.Sleep(100);
                 times--;
