@@ -89,12 +89,25 @@ namespace AddrPicker.forms
 
 		private void pictureBoxDel_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			pictureBoxDel.Image = new Bitmap((Image)res.GetObject("delete_down"));
+			setDelImage("delete_down");
 		}
 
 		private void pictureBoxDel_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			pictureBoxDel.Image = new Bitmap((Image)res.GetObject("delete"));
+			setDelImage("delete");
+		}
+
+		private void setDelImage(string name)
+		{
+			Image old = pictureBoxDel.Image;
+			using(Image src = (Image)res.GetObject(name))
+			{
+				pictureBoxDel.Image = new Bitmap(src);
+			}
+			if(old != null)
+			{
+				old.Dispose();
+			}
 		}
 
 		private void listBoxOrg_SelectedIndexChanged(object sender, System.EventArgs e)
