@@ -456,6 +456,7 @@ namespace BELVIRA.forms
             }
 
             System.Diagnostics.Process p = null;
+            bool started = false;
             try
             {
                 p = new System.Diagnostics.Process();
@@ -467,6 +468,7 @@ namespace BELVIRA.forms
                     App.MyConfig.getUserName()
                     );
                 p.Start();
+                started = true;
                 p.WaitForExit();
             }
             catch (Exception ex)
@@ -479,7 +481,7 @@ namespace BELVIRA.forms
                 if (p != null)
                 {
                     // 没有退出
-                    if (!p.HasExited)
+                    if (started && !p.HasExited)
                     {
                         p.Close();
                     }
