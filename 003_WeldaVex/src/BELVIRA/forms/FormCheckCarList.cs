@@ -378,6 +378,7 @@ namespace BELVIRA.forms
             FormCheckClearup clearup = new FormCheckClearup("1");
             if (DialogResult.OK == clearup.ShowDialog())
             {
+                this.pageIndex = 0;
                 this.bindList();
             }
             clearup.Dispose();
