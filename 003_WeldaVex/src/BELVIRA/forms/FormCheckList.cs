@@ -124,6 +124,7 @@ namespace BELVIRA.forms
         private void menuItemClearup_Click(object sender, EventArgs e) {
             FormCheckClearup clearUp = new FormCheckClearup();
             if (clearUp.ShowDialog() == DialogResult.OK) {
+                this.pageIndex = 0;
                 this.bindList();
             }
 
