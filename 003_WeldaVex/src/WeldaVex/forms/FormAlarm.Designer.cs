@@ -373,7 +373,7 @@ namespace WeldaVex.forms
                         {
                             pageCount--;
                         }
-                        if (pageIndex > 0)
+                        if (pageIndex > 0 && pageIndex >= pageCount)
                         {
                             pageIndex--;
                         }
@@ -518,13 +518,10 @@ namespace WeldaVex.forms
                 }
                 else
                 {
-                    if (this.pageIndex == 0)
-                    {
-                        this.buttonFirst.Enabled = false;
-                        this.buttonNext.Enabled = true;
-                        this.buttonBack.Enabled = false;
-                        this.buttonLast.Enabled = true;
-                    }
+                    this.buttonFirst.Enabled = this.pageIndex > 0;
+                    this.buttonNext.Enabled = this.pageIndex < this.pageCount - 1;
+                    this.buttonBack.Enabled = this.pageIndex > 0;
+                    this.buttonLast.Enabled = this.pageIndex < this.pageCount - 1;
                 }
             }
             catch (System.Exception e)
@@ -662,6 +659,7 @@ namespace WeldaVex.forms
             }
             this.dataGridAlarm.TableStyles.Clear();
             this.dataGridAlarm.TableStyles.Add(this.tableCarAlarm);
+            this.pageIndex = 0;
             this.bindList();
         }
 
@@ -673,6 +671,7 @@ namespace WeldaVex.forms
             }
             this.dataGridAlarm.TableStyles.Clear();
             this.dataGridAlarm.TableStyles.Add(this.tableAlarm);
+            this.pageIndex = 0;
             this.bindList();
         }
     }
