@@ -291,7 +291,7 @@ namespace WeldaVex.forms
                     {
                         if (this.pageCount > 1)
                             this.pageCount--;
-                        if (this.pageIndex > 0)
+                        if (this.pageIndex > 0 && this.pageIndex >= this.pageCount)
                             this.pageIndex--;
                     }
                     this.bindList();
@@ -584,6 +584,13 @@ namespace WeldaVex.forms
                     this.buttonNext.Enabled = true;
                     this.buttonBack.Enabled = false;
                     this.buttonLast.Enabled = true;
+                }
+                else
+                {
+                    this.buttonFirst.Enabled = true;
+                    this.buttonBack.Enabled = true;
+                    this.buttonNext.Enabled = this.pageIndex < this.pageCount - 1;
+                    this.buttonLast.Enabled = this.pageIndex < this.pageCount - 1;
                 }
                 // Mono's grid keeps the old row selected in a new, shorter list: unselect it first, if the grid still has it.
                 if (this.dataGridCmp.CurrentRowIndex >= 0 && this.dataGridCmp.CurrentRowIndex < ((DataTable)this.dataGridCmp.DataSource).Rows.Count) this.dataGridCmp.UnSelect(this.dataGridCmp.CurrentRowIndex);
