@@ -245,7 +245,7 @@ namespace WeldaVex.impl
             bool result = false;
             List<string> sqlList = new List<string>();
             sqlList.Add("DELETE FROM Focus WHERE F_ID='" + escapeSql(focusId) + "'");
-            sqlList.Add("UPDATE BlacklistInfo SET RecordCount=RecordCount-1,UpdateTime='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE RecordCount>=1");
+            sqlList.Add("UPDATE BlacklistInfo SET RecordCount=RecordCount-1,UpdateTime='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE RecordCount>=1 AND changes()>0");
 
             try
             {
