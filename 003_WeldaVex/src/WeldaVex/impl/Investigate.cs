@@ -57,7 +57,7 @@ namespace WeldaVex.impl
                 }
                 // The count is read back through the key "COUNT(0)", so that key must match this
                 // select expression exactly.
-                sql = "SELECT COUNT(0) FROM Investigate WHERE (f_carcode!='') OR (f_hostname!='') OR (f_name!='') OR (f_cardid!='') AND (f_acceptedstate='1')";
+                sql = "SELECT COUNT(0) FROM Investigate WHERE ((f_carcode!='') OR (f_hostname!='') OR (f_name!='') OR (f_cardid!='')) AND (f_acceptedstate='1')";
 
                 record = DBHelper.SQLite.getRecord(getBlacklistPath(), null, sql);
                 if (record != null && record.Count > 0)
