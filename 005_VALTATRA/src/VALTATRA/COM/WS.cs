@@ -413,7 +413,7 @@ namespace VALTATRA.COM
                         // must come before the delete that removes the row from T_Person. Because
                         // of Select *, T_OldPerson must have the same columns in the same order as
                         // T_Person.
-                        aSqlList.Add("UPDATE T_Person SET F_IsUpload='1',F_UploadTime='" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "' where F_Id='" + escapeSql(aPersonId) + "'");
+                        aSqlList.Add("UPDATE T_Person SET F_IsUpload='1',F_UploadTime='" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "' where F_Id='" + escapeSql(aPersonId.Trim()) + "'");
                         aSqlList.Add("Insert Into T_OldPerson Select * from T_Person where F_Id='" + escapeSql(aPersonId.Trim()) + "'");
                         aSqlList.Add("delete from T_Person where F_Id = '" + escapeSql(aPersonId.Trim()) + "'");
                         // If this write throws, the catch path reports an error and returns
