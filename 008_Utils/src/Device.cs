@@ -74,7 +74,8 @@ namespace Utils
         {
             // The folder name becomes a root path, so "Storage Card" is checked as "\Storage
             // Card".
-            return Directory.Exists("\\" + getSdName());
+            string sdName = getSdName();
+            return sdName.Length > 0 && Directory.Exists("\\" + sdName);
         }
 
         /// <summary>
@@ -90,7 +91,7 @@ namespace Utils
                 // The key is opened read-only. When the Folder value is absent, the name stays
                 // empty.
                 key = Registry.LocalMachine.OpenSubKey(@"System\StorageManager\Profiles\SDMemory", false);
-                if (key.GetValue("Folder") != null)
+                if (key != null && key.GetValue("Folder") != null)
                     sdName = key.GetValue("Folder").ToString();
                 return sdName;
             }
@@ -100,7 +101,8 @@ namespace Utils
             }
             finally
             {
-                key.Close();
+                if (key != null)
+                    key.Close();
                 key = null;
             }
         }
