@@ -91,6 +91,8 @@ namespace Utils
                 isSucc = createConnect(timeout) && waitForConnected(timeout);
             }
             catch { }
+            if (!isSucc)
+                disconnect();
             return isSucc;
         }
 
