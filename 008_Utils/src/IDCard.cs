@@ -238,7 +238,7 @@ namespace Utils
         /// <returns>是否是身份证</returns>
         private static bool isLike(string cardId)
         {
-            return Regex.IsMatch(cardId, @"^[\d]{15}([\d]{2}[\d|x|X])?$");
+            return Regex.IsMatch(cardId, @"^[\d]{15}([\d]{2}[\dxX])?$");
         }
 
         /// <summary>
