@@ -35,11 +35,13 @@ namespace Utils
         /// <returns>32位md5值</returns>
         public static string getMd5(string text)
         {
-            MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-            // Hashes the UTF-8 bytes of the text and turns the 16-byte digest into hex.
-            // BitConverter puts hyphens between the bytes, so they are removed to leave a
-            // 32-character uppercase string. A null text throws from GetBytes.
-            return BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "").ToUpper();
+            using (MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider())
+            {
+                // Hashes the UTF-8 bytes of the text and turns the 16-byte digest into hex.
+                // BitConverter puts hyphens between the bytes, so they are removed to leave a
+                // 32-character uppercase string. A null text throws from GetBytes.
+                return BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "").ToUpper();
+            }
         }
         /// <summary>
         /// 取字符串数字形成的整数的下一个数（不支持负数）
@@ -53,10 +55,10 @@ namespace Utils
             // instead of a parse error.
             if (!isNumber(currentId, false))
                 return "";
-            // A digit string beyond the int range passes the pattern, but int.Parse then throws an
+            // A digit string beyond the long range passes the pattern, but long.Parse then throws an
             // OverflowException.
-            int currentIdLong = int.Parse(currentId);
-            int nextIdLong = currentIdLong + 1;// 增1
+            long currentIdLong = long.Parse(currentId);
+            long nextIdLong = checked(currentIdLong + 1);// 增1
             // PadLeft only widens and never truncates. "0099" with length 4 becomes 99 + 1 = 100,
             // padded to "0100". "999" with length 2 gives "1000".
             string nextId = nextIdLong.ToString().PadLeft(length, '0');
@@ -70,7 +72,7 @@ namespace Utils
         /// <returns></returns>
         public static bool Validator_Number_Letter(string aParame)
         {
-            string parame = @"[a-zA-Z0-9]+";
+            string parame = @"^[a-zA-Z0-9]+$";
             return Regex.IsMatch(aParame, parame);
         }
         /// <summary>
@@ -179,7 +181,7 @@ namespace Utils
             string patternInt = @"^[\d]{1,}$";
             // The second alternative keeps plain whole numbers valid when decimals are allowed, so
             // isNumber("12", true) is true.
-            string patternFloat = @"^[\d]{1,}.[\d]{1,}$|^[\d]{1,}$";
+            string patternFloat = @"^[\d]{1,}\.[\d]{1,}$|^[\d]{1,}$";
             string pattern = patternInt;
             if (isFloat)
                 pattern = patternFloat;
