@@ -271,17 +271,18 @@ namespace BELVIRA.forms
         string articlePhoto1 = "";
         private void buttonCamera1_Click(object sender, EventArgs e)
         {
-            this.articlePhoto1 = "";
             this.focus = true;
             try
             {
-                this.articlePhoto1 = Camera.capture(this, null, new Size(240, 160));
-                if (this.articlePhoto1.Trim() == "")
+                string photo = Camera.capture(this, null, new Size(240, 160));
+                if (photo.Trim() == "")
                 {
                     return;
                 }
+                this.articlePhoto1 = photo;
 
                 this.pictureBoxPhoto1.SizeMode = PictureBoxSizeMode.StretchImage;
+                disposePhoto(this.pictureBoxPhoto1);
                 this.pictureBoxPhoto1.Image = new Bitmap(this.articlePhoto1);
                 this.labelNoPhoto1.Visible = false;
             }
@@ -301,6 +302,7 @@ namespace BELVIRA.forms
             {
                 if (MessageBox.Show("确定要删除照片吗？", "删除照片", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
                 {
+                    disposePhoto(this.pictureBoxPhoto1);
                     if (System.IO.File.Exists(this.articlePhoto1))
                     {
                         System.IO.File.Delete(this.articlePhoto1);
@@ -315,17 +317,18 @@ namespace BELVIRA.forms
         string articlePhoto2 = "";
         private void buttonCamera2_Click(object sender, EventArgs e)
         {
-            this.articlePhoto2 = "";
             this.focus = true;
             try
             {
-                this.articlePhoto2 = Camera.capture(this, null, new Size(240, 160));
-                if (this.articlePhoto2.Trim() == "")
+                string photo = Camera.capture(this, null, new Size(240, 160));
+                if (photo.Trim() == "")
                 {
                     return;
                 }
+                this.articlePhoto2 = photo;
 
                 this.pictureBoxPhoto2.SizeMode = PictureBoxSizeMode.StretchImage;
+                disposePhoto(this.pictureBoxPhoto2);
                 this.pictureBoxPhoto2.Image = new Bitmap(this.articlePhoto2);
                 this.labelNoPhoto2.Visible = false;
             }
@@ -345,6 +348,7 @@ namespace BELVIRA.forms
             {
                 if (MessageBox.Show("确定要删除照片吗？", "删除照片", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
                 {
+                    disposePhoto(this.pictureBoxPhoto2);
                     if (System.IO.File.Exists(this.articlePhoto2))
                     {
                         System.IO.File.Delete(this.articlePhoto2);
@@ -359,17 +363,18 @@ namespace BELVIRA.forms
         string articlePhoto3 = "";
         private void buttonCamera3_Click(object sender, EventArgs e)
         {
-            this.articlePhoto3 = "";
             this.focus = true;
             try
             {
-                this.articlePhoto3 = Camera.capture(this, null, new Size(240, 160));
-                if (this.articlePhoto3.Trim() == "")
+                string photo = Camera.capture(this, null, new Size(240, 160));
+                if (photo.Trim() == "")
                 {
                     return;
                 }
+                this.articlePhoto3 = photo;
 
                 this.pictureBoxPhoto3.SizeMode = PictureBoxSizeMode.StretchImage;
+                disposePhoto(this.pictureBoxPhoto3);
                 this.pictureBoxPhoto3.Image = new Bitmap(this.articlePhoto3);
                 this.labelNoPhoto3.Visible = false;
             }
@@ -389,6 +394,7 @@ namespace BELVIRA.forms
             {
                 if (MessageBox.Show("确定要删除照片吗？", "删除照片", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
                 {
+                    disposePhoto(this.pictureBoxPhoto3);
                     if (System.IO.File.Exists(this.articlePhoto3))
                     {
                         System.IO.File.Delete(this.articlePhoto3);
@@ -403,17 +409,18 @@ namespace BELVIRA.forms
         string articlePhoto4 = "";
         private void buttonCamera4_Click(object sender, EventArgs e)
         {
-            this.articlePhoto4 = "";
             this.focus = true;
             try
             {
-                this.articlePhoto4 = Camera.capture(this, null, new Size(240, 160));
-                if (this.articlePhoto4.Trim() == "")
+                string photo = Camera.capture(this, null, new Size(240, 160));
+                if (photo.Trim() == "")
                 {
                     return;
                 }
+                this.articlePhoto4 = photo;
 
                 this.pictureBoxPhoto4.SizeMode = PictureBoxSizeMode.StretchImage;
+                disposePhoto(this.pictureBoxPhoto4);
                 this.pictureBoxPhoto4.Image = new Bitmap(this.articlePhoto4);
                 this.labelNoPhoto4.Visible = false;
             }
@@ -433,6 +440,7 @@ namespace BELVIRA.forms
             {
                 if (MessageBox.Show("确定要删除照片吗？", "删除照片", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
                 {
+                    disposePhoto(this.pictureBoxPhoto4);
                     if (System.IO.File.Exists(this.articlePhoto4))
                     {
                         System.IO.File.Delete(this.articlePhoto4);
@@ -441,6 +449,16 @@ namespace BELVIRA.forms
                     this.pictureBoxPhoto4.Image = null;
                     this.labelNoPhoto4.Visible = true;
                 }
+            }
+        }
+
+        private void disposePhoto(PictureBox pictureBox)
+        {
+            Image image = pictureBox.Image;
+            pictureBox.Image = null;
+            if (image != null)
+            {
+                image.Dispose();
             }
         }
         #endregion 拍照按钮
@@ -453,10 +471,10 @@ namespace BELVIRA.forms
             this.textBoxNum.Text = "";
             this.textBoxUnit.Text = "06 克";
             this.textBoxDescribe.Text = "";
-            this.pictureBoxPhoto1.Image = null;
-            this.pictureBoxPhoto2.Image = null;
-            this.pictureBoxPhoto3.Image = null;
-            this.pictureBoxPhoto4.Image = null;
+            disposePhoto(this.pictureBoxPhoto1);
+            disposePhoto(this.pictureBoxPhoto2);
+            disposePhoto(this.pictureBoxPhoto3);
+            disposePhoto(this.pictureBoxPhoto4);
             this.labelNoPhoto1.Visible = true;
             this.labelNoPhoto2.Visible = true;
             this.labelNoPhoto3.Visible = true;
