@@ -507,6 +507,7 @@ namespace BELVIRA.forms
                 menuItemQuery.Text = "[&4]查询";
                 menuItemMore.MenuItems.Add(menuItemQuery);
                 this.columnUploadTime.Width = -1;
+                reloadmenu();
                 this.pageIndex = 0;
                 bindList();
             }
@@ -527,6 +528,7 @@ namespace BELVIRA.forms
                 menuItemBatchDelete.Text = "[&4]批量删除";
                 menuItemMore.MenuItems.Add(menuItemBatchDelete);
                 this.columnUploadTime.Width = 154;
+                reloadmenu();
                 this.pageIndex = 0;
                 bindList();
             }
@@ -742,7 +744,7 @@ namespace BELVIRA.forms
                             {
                                 this.pageCount--;
                             }
-                            if (this.pageIndex > 0)
+                            if (this.pageIndex > 0 && this.pageIndex >= this.pageCount)
                             {
                                 this.pageIndex--;
                             }
@@ -848,6 +850,10 @@ namespace BELVIRA.forms
                 {
                     pageCount = 1;
                 }
+                if (pageIndex >= pageCount)
+                {
+                    pageIndex = pageCount - 1;
+                }
                 if (pageCount == 1)
                 {
                     buttonFirst.Enabled = false;
@@ -861,6 +867,13 @@ namespace BELVIRA.forms
                     buttonNext.Enabled = true;
                     buttonBack.Enabled = false;
                     buttonLast.Enabled = true;
+                }
+                else
+                {
+                    buttonFirst.Enabled = true;
+                    buttonBack.Enabled = true;
+                    buttonNext.Enabled = pageIndex < pageCount - 1;
+                    buttonLast.Enabled = pageIndex < pageCount - 1;
                 }
                 dataTable = article.getList(pageIndex, PAGE_SIZE, radioBtnUpload.Checked, filter);
 
