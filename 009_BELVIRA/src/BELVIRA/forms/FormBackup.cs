@@ -105,6 +105,7 @@ namespace BELVIRA.forms
                 }
                 catch (Exception exception)
                 {
+                    this.updateStatusBarDelegate("");
                     MyLog.e("FormBackup->backup()" + exception.Message);
                     MessageBox.Show("数据备份失败,请重新再试.若问题依然存在,请联系客服", "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                                     MessageBoxDefaultButton.Button1);
@@ -408,6 +409,7 @@ namespace BELVIRA.forms
                 }
                 catch (Exception exception)
                 {
+                    this.updateStatusBarDelegate("");
                     MyLog.e("FormBackup->recover()" + exception.Message);
                     MessageBox.Show("数据恢复失败,请重新再试.若问题依然存在,请联系客服", "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                                     MessageBoxDefaultButton.Button1);
