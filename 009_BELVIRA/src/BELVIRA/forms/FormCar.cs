@@ -217,10 +217,10 @@ namespace BELVIRA.forms
             textBoxOwner.Text = "";
             textBoxProperty.Text = "无";
 
-            pictureBoxPhoto1.Image = null;
-            pictureBoxPhoto2.Image = null;
-            pictureBoxPhoto3.Image = null;
-            pictureBoxPhoto4.Image = null;
+            setPhoto(pictureBoxPhoto1, null);
+            setPhoto(pictureBoxPhoto2, null);
+            setPhoto(pictureBoxPhoto3, null);
+            setPhoto(pictureBoxPhoto4, null);
 
             labelNoPhoto1.Visible = true;
             labelNoPhoto2.Visible = true;
@@ -325,19 +325,29 @@ namespace BELVIRA.forms
         #endregion
         #region 其他信息
         #region 照片处理
+        private void setPhoto(PictureBox box, Image image)
+        {
+            Image old = box.Image;
+            box.Image = image;
+            if (old != null && old != image)
+            {
+                old.Dispose();
+            }
+        }
         private void buttonCamera1_Click(object sender, EventArgs e)
         {
-            carPhoto1 = "";
+            string newPhoto = "";
             focus = true;
             try
             {
-                carPhoto1 = Camera.capture(this, null, new Size(240, 160));
-                if (carPhoto1.Trim() == "")
+                newPhoto = Camera.capture(this, null, new Size(240, 160));
+                if (newPhoto.Trim() == "")
                 {
                     return;
                 }
                 pictureBoxPhoto1.SizeMode = PictureBoxSizeMode.StretchImage;
-                pictureBoxPhoto1.Image = new Bitmap(carPhoto1);
+                setPhoto(pictureBoxPhoto1, new Bitmap(newPhoto));
+                carPhoto1 = newPhoto;
 
                 labelNoPhoto1.Visible = false;
             }
@@ -357,12 +367,12 @@ namespace BELVIRA.forms
                 if (MessageBox.Show("确定要删除照片吗？", "删除照片", MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button1) == DialogResult.OK)
                 {
+                    setPhoto(pictureBoxPhoto1, null);
                     if (File.Exists(carPhoto1))
                     {
                         File.Delete(carPhoto1);
                     }
                     carPhoto1 = "";
-                    pictureBoxPhoto1.Image = null;
                     labelNoPhoto1.Visible = true;
                 }
             }
@@ -370,17 +380,18 @@ namespace BELVIRA.forms
 
         private void buttonCamera2_Click(object sender, EventArgs e)
         {
-            carPhoto2 = "";
+            string newPhoto = "";
             focus = true;
             try
             {
-                carPhoto2 = Camera.capture(this, null, new Size(240, 160));
-                if (carPhoto2.Trim() == "")
+                newPhoto = Camera.capture(this, null, new Size(240, 160));
+                if (newPhoto.Trim() == "")
                 {
                     return;
                 }
                 pictureBoxPhoto2.SizeMode = PictureBoxSizeMode.StretchImage;
-                pictureBoxPhoto2.Image = new Bitmap(carPhoto2);
+                setPhoto(pictureBoxPhoto2, new Bitmap(newPhoto));
+                carPhoto2 = newPhoto;
 
                 labelNoPhoto2.Visible = false;
             }
@@ -400,12 +411,12 @@ namespace BELVIRA.forms
                 if (MessageBox.Show("确定要删除照片吗？", "删除照片", MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button1) == DialogResult.OK)
                 {
+                    setPhoto(pictureBoxPhoto2, null);
                     if (File.Exists(carPhoto2))
                     {
                         File.Delete(carPhoto2);
                     }
                     carPhoto2 = "";
-                    pictureBoxPhoto2.Image = null;
 
                     labelNoPhoto2.Visible = true;
                 }
@@ -414,17 +425,18 @@ namespace BELVIRA.forms
 
         private void buttonCamera3_Click(object sender, EventArgs e)
         {
-            carPhoto3 = "";
+            string newPhoto = "";
             focus = true;
             try
             {
-                carPhoto3 = Camera.capture(this, null, new Size(240, 160));
-                if (carPhoto3.Trim() == "")
+                newPhoto = Camera.capture(this, null, new Size(240, 160));
+                if (newPhoto.Trim() == "")
                 {
                     return;
                 }
                 pictureBoxPhoto3.SizeMode = PictureBoxSizeMode.StretchImage;
-                pictureBoxPhoto3.Image = new Bitmap(carPhoto3);
+                setPhoto(pictureBoxPhoto3, new Bitmap(newPhoto));
+                carPhoto3 = newPhoto;
 
                 labelNoPhoto3.Visible = false;
             }
@@ -444,12 +456,12 @@ namespace BELVIRA.forms
                 if (MessageBox.Show("确定要删除照片吗？", "删除照片", MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button1) == DialogResult.OK)
                 {
+                    setPhoto(pictureBoxPhoto3, null);
                     if (File.Exists(carPhoto3))
                     {
                         File.Delete(carPhoto3);
                     }
                     carPhoto3 = "";
-                    pictureBoxPhoto3.Image = null;
 
                     labelNoPhoto3.Visible = true;
                 }
@@ -458,17 +470,18 @@ namespace BELVIRA.forms
 
         private void buttonCamera4_Click(object sender, EventArgs e)
         {
-            carPhoto4 = "";
+            string newPhoto = "";
             focus = true;
             try
             {
-                carPhoto4 = Camera.capture(this, null, new Size(240, 160));
-                if (carPhoto4.Trim() == "")
+                newPhoto = Camera.capture(this, null, new Size(240, 160));
+                if (newPhoto.Trim() == "")
                 {
                     return;
                 }
                 pictureBoxPhoto4.SizeMode = PictureBoxSizeMode.StretchImage;
-                pictureBoxPhoto4.Image = new Bitmap(carPhoto4);
+                setPhoto(pictureBoxPhoto4, new Bitmap(newPhoto));
+                carPhoto4 = newPhoto;
                 labelNoPhoto4.Visible = false;
             }
             catch (Exception ex)
@@ -487,12 +500,12 @@ namespace BELVIRA.forms
                 if (MessageBox.Show("确定要删除照片吗？", "删除照片", MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button1) == DialogResult.OK)
                 {
+                    setPhoto(pictureBoxPhoto4, null);
                     if (File.Exists(carPhoto4))
                     {
                         File.Delete(carPhoto4);
                     }
                     carPhoto4 = "";
-                    pictureBoxPhoto4.Image = null;
                     labelNoPhoto4.Visible = true;
                 }
             }
