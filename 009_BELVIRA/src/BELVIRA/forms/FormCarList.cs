@@ -728,6 +728,10 @@ namespace BELVIRA.forms
 				{
 					this.pageCount = 1;
 				}
+				if (this.pageIndex > this.pageCount - 1)
+				{
+					this.pageIndex = this.pageCount - 1;
+				}
 				if (this.pageCount == 1)
 				{
 					this.buttonFirst.Enabled = false;
@@ -741,6 +745,13 @@ namespace BELVIRA.forms
 					this.buttonNext.Enabled = true;
 					this.buttonBack.Enabled = false;
 					this.buttonLast.Enabled = true;
+				}
+				else
+				{
+					this.buttonFirst.Enabled = true;
+					this.buttonBack.Enabled = true;
+					this.buttonNext.Enabled = this.pageIndex < this.pageCount - 1;
+					this.buttonLast.Enabled = this.pageIndex < this.pageCount - 1;
 				}
 
 				//显示列表
@@ -866,7 +877,7 @@ namespace BELVIRA.forms
 						{
 							this.pageCount--;
 						}
-						if (this.pageIndex > 0)
+						if (this.pageIndex > 0 && this.pageIndex >= this.pageCount)
 						{
 							this.pageIndex--;
 						}
