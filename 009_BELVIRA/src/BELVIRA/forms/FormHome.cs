@@ -75,6 +75,7 @@ namespace BELVIRA.forms
         {
             FormAbout aboutForm = new FormAbout();
             aboutForm.ShowDialog();
+            aboutForm.Dispose();
             aboutForm = null;
         }
 
