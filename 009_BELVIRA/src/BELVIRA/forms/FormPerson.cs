@@ -296,7 +296,7 @@ namespace BELVIRA.forms
 			textBoxTel.Text = "";
 			textBoxWorkPlace.Text = "";
 			textBoxProperty.Text = "";
-			this.pictureBoxPhoto.Image = null;
+			releasePhoto();
 			this.labelNoPhoto.Visible = true;
 		}
 		/// <summary>
@@ -424,16 +424,17 @@ namespace BELVIRA.forms
 		/// <param name="e"></param>
 		private void buttonCamera_Click(object sender, System.EventArgs e)
 		{
-			personPhoto = "";
 			focus = true;
 			try{
-				personPhoto = Utils.Camera.capture(this, null, new Size(240, 160));
-				if(personPhoto.Trim() == "")
+				string photo = Utils.Camera.capture(this, null, new Size(240, 160));
+				if(photo.Trim() == "")
 				{
 					return;
 				}
 				pictureBoxPhoto.SizeMode = PictureBoxSizeMode.StretchImage;
-				pictureBoxPhoto.Image = new System.Drawing.Bitmap(personPhoto);
+				releasePhoto();
+				pictureBoxPhoto.Image = new System.Drawing.Bitmap(photo);
+				personPhoto = photo;
 				labelNoPhoto.Visible = false;
 			}catch(Exception ex){
 				MyLog.e("FormPerson->buttonCamera_Click()"+ex.Message);
@@ -450,6 +451,7 @@ namespace BELVIRA.forms
 		{
 			if(personPhoto != "" && MessageBox.Show("确定要删除照片吗？", "删除照片", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
 			{
+				releasePhoto();
 				if(File.Exists(personPhoto))
 				{
 					File.Delete(personPhoto);
@@ -457,6 +459,18 @@ namespace BELVIRA.forms
 				personPhoto = "";
 				pictureBoxPhoto.Image = null;
 				labelNoPhoto.Visible = true;
+			}
+		}
+		/// <summary>
+		/// 释放当前显示的照片
+		/// </summary>
+		private void releasePhoto()
+		{
+			if(this.pictureBoxPhoto.Image != null)
+			{
+				Image img = this.pictureBoxPhoto.Image;
+				this.pictureBoxPhoto.Image = null;
+				img.Dispose();
 			}
 		}
 		/// <summary>
@@ -470,6 +484,7 @@ namespace BELVIRA.forms
 			string xmlPath = MyConst.TEMP_DIR+@"\wz.xml";
 			if(Directory.Exists(MyConst.TEMP_DIR))
 			{
+				releasePhoto();
 				File.Delete(photoPath);
 				File.Delete(xmlPath);
 			}
@@ -483,11 +498,13 @@ namespace BELVIRA.forms
 				exePath = MyConst.READER_OLD;
 			}
 			Process p = null;
+			bool started = false;
 			try{
 				p = new Process();
 				p.StartInfo.FileName = exePath;
 				p.StartInfo.Arguments = "0 0 0";
 				p.Start();
+				started = true;
 				p.WaitForExit();
 				if(File.Exists(xmlPath))
 				{
@@ -523,7 +540,7 @@ namespace BELVIRA.forms
 			}finally{
 				if(p != null)
 				{
-					if(p.HasExited == false)
+					if(started && p.HasExited == false)
 					{
 						p.Close();
 					}
