@@ -164,6 +164,7 @@ namespace BELVIRA.forms {
                 this.menuItemQuery.Text = "[&4]查询";
                 this.menuItemMore.MenuItems.Add(this.menuItemQuery);
                 #endregion
+                reloadmenu();
 
                 columnUploadTime.Width = -1;
                 pageIndex = 0;
@@ -185,6 +186,7 @@ namespace BELVIRA.forms {
                 this.menuItemBatchDelete.Text = "[&4]批量删除";
                 this.menuItemMore.MenuItems.Add(this.menuItemBatchDelete);
                 #endregion
+                reloadmenu();
 
                 columnUploadTime.Width = 154;
                 pageIndex = 0;
@@ -313,7 +315,7 @@ namespace BELVIRA.forms {
                         if (pageCount > 1) {
                             pageCount--;
                         }
-                        if (pageIndex > 0) {
+                        if (pageIndex > 0 && pageIndex >= pageCount) {
                             pageIndex--;
                         }
                     }
@@ -442,6 +444,9 @@ namespace BELVIRA.forms {
                 if (pageCount == 0) {
                     pageCount = 1;
                 }
+                if (pageIndex >= pageCount) {
+                    pageIndex = pageCount - 1;
+                }
 
                 if (pageCount == 1) {
                     buttonFirst.Enabled = false;
@@ -454,6 +459,11 @@ namespace BELVIRA.forms {
                         buttonNext.Enabled = true;
                         buttonBack.Enabled = false;
                         buttonLast.Enabled = true;
+                    } else {
+                        buttonFirst.Enabled = true;
+                        buttonBack.Enabled = true;
+                        buttonNext.Enabled = pageIndex < pageCount - 1;
+                        buttonLast.Enabled = pageIndex < pageCount - 1;
                     }
                 }
 
