@@ -225,7 +225,7 @@ namespace BELVIRA.forms
         private void menuItemOK_Click(object sender, System.EventArgs e)
         {
            
-            if ( ((DataTable)this.dataGridUsers.DataSource).Rows.Count > 0 && this.dataGridUsers.CurrentRowIndex >= 0)
+            if (this.dataGridUsers.DataSource != null && ((DataTable)this.dataGridUsers.DataSource).Rows.Count > 0 && this.dataGridUsers.CurrentRowIndex >= 0)
             {
                 this.textBoxUserId.Text = this.dataGridUsers[this.dataGridUsers.CurrentRowIndex, 1].ToString();
                 this.textBoxUserName.Text = this.dataGridUsers[this.dataGridUsers.CurrentRowIndex, 2].ToString();
