@@ -122,6 +122,8 @@ namespace BELVIRA.impl
                 sqlList.Add(carData);
                 SQLite.executeTransaction(MyConst.DB_JCZ, null, sqlList);
                 result = true;
+                try
+                {
               
                 if (carInfo.photo1.Trim() != "" || carInfo.photo2.Trim() != "" || carInfo.photo3.Trim() != "" || carInfo.photo4.Trim() != "")
                 {
@@ -165,6 +167,11 @@ namespace BELVIRA.impl
                             System.IO.File.Move(carInfo.photo4, picDir + carInfo.carId.ToString() + "z4.jpg");
                         }
                     }   
+                }
+                }
+                catch (Exception ex)
+                {
+                    MyLog.e("car->addNew()" + ex.Message);
                 }
                 MyLog.v("添加车辆信息成功,车辆编号:" + carInfo.carId);
             }
@@ -217,6 +224,8 @@ namespace BELVIRA.impl
 
                 SQLite.executeTransaction(MyConst.DB_JCZ, null, sqlList);
                 result = true;
+                try
+                {
                 if (carInfo.photo1.Trim() != "" || carInfo.photo2.Trim() != "" || carInfo.photo3.Trim() != "" || carInfo.photo4.Trim() != "")
                 {
                     string picDir = MyConst.PHOTO_DIR + "20" + carInfo.carId.ToString().Substring(12, 6) + "\\";
@@ -260,6 +269,11 @@ namespace BELVIRA.impl
                         }
                     }
 
+                }
+                }
+                catch (Exception ex)
+                {
+                    MyLog.e("car->modify()" + ex.Message);
                 }
                 MyLog.v("修改车辆信息成功,车辆编号:" + carInfo.carId);
             }
@@ -345,6 +359,11 @@ namespace BELVIRA.impl
             {
                 string sql = "SELECT F_PERSONID FROM T_JCZ_CJPERSON WHERE F_CARID ='" + escapeSql(id) + "'";
                 dt = SQLite.executeQuery(MyConst.DB_JCZ, null, sql);
+                DataTable dtArticle = SQLite.executeQuery(MyConst.DB_JCZ, null, "SELECT F_ARTICLEID FROM T_JCZ_CJARTICLE WHERE F_CARID ='" + escapeSql(id) + "'");
+                SQLite.executeTransaction(MyConst.DB_JCZ, null, sqlList);
+                result = true;
+                try
+                {
                 if (dt != null)
                 {
                     string tmpid = "";
@@ -359,8 +378,7 @@ namespace BELVIRA.impl
                         }
                     }
                 }
-                sql = "SELECT F_ARTICLEID FROM T_JCZ_CJARTICLE WHERE F_CARID ='" + escapeSql(id) + "'";
-                dt = SQLite.executeQuery(MyConst.DB_JCZ, null, sql);
+                dt = dtArticle;
                 if (dt != null)
                 {
                     string did = "";
@@ -389,8 +407,6 @@ namespace BELVIRA.impl
                         }
                     }
                 }
-                SQLite.executeTransaction(MyConst.DB_JCZ, null, sqlList);
-                result = true;
                 string photo11 = MyConst.PHOTO_DIR + "20" + id.Substring(12, 6) + "\\" + id + "z1.jpg";
                 string photo22 = MyConst.PHOTO_DIR + "20" + id.Substring(12, 6) + "\\" + id + "z2.jpg";
                 string photo33 = MyConst.PHOTO_DIR + "20" + id.Substring(12, 6) + "\\" + id + "z3.jpg";
@@ -411,6 +427,11 @@ namespace BELVIRA.impl
                 if (System.IO.File.Exists(photo44))
                 {
                     System.IO.File.Delete(photo44);
+                }
+                }
+                catch (Exception ex)
+                {
+                    MyLog.e("car->delete()" + ex.Message);
                 }
                 MyLog.v("删除车辆信息成功,车辆编号:" + id);
             }
