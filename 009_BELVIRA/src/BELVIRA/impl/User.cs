@@ -163,7 +163,10 @@ namespace BELVIRA.impl
                 int result = SQLite.executeNonQuery(App.MyConst.DB_USER, null, paramSql);
 
                 isTrue = (result > 0);
-                App.MyConfig.setPwd(pwd);
+                if (isTrue)
+                {
+                    App.MyConfig.setPwd(pwd);
+                }
             }
             catch (Exception e)
             {
