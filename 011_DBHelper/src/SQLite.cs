@@ -91,8 +91,6 @@ namespace DBHelper
                     sqliteCmd.Dispose();
                     sqliteCmd = null;
                 }
-
-                paramSql.values = null;
             }
 
             return execCount;
