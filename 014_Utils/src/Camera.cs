@@ -65,10 +65,16 @@ namespace Utils
                 finalImage = new Bitmap(width, height);
                 Rectangle sourceSize = new Rectangle(0, 0, sourceImage.Width, sourceImage.Height);
                 Rectangle finalSize = new Rectangle(0, 0, width, height);
-                Graphics graphic = Graphics.FromImage(finalImage);
-                graphic.DrawImage(sourceImage, finalSize, sourceSize, GraphicsUnit.Pixel);
+                using (Graphics graphic = Graphics.FromImage(finalImage))
+                {
+                    graphic.DrawImage(sourceImage, finalSize, sourceSize, GraphicsUnit.Pixel);
+                }
+                sourceImage.Dispose();
+                sourceImage = null;
+                string tempFileName = fileName + ".tmp";
+                finalImage.Save(tempFileName, System.Drawing.Imaging.ImageFormat.Jpeg);
                 File.Delete(fileName);
-                finalImage.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                File.Move(tempFileName, fileName);
             }
             finally
             {
