@@ -60,7 +60,7 @@ namespace Utils
             {
                 encryptBytes = Convert.FromBase64String(cipher);
                 desDecrypt(ref encryptBytes, key, ref decryptBytes);
-                result = System.Text.Encoding.Default.GetString(decryptBytes, 0, decryptBytes.Length);
+                result = System.Text.Encoding.Default.GetString(decryptBytes, 0, decryptBytes.Length).TrimEnd('\0');
                 return result;
             }
             finally
@@ -79,13 +79,17 @@ namespace Utils
         /// <param name="output">密文</param>
         private static void desEncrypt(ref byte[] input, string key, ref byte[] output)
         {
-            DESCryptoServiceProvider DESProvider = new DESCryptoServiceProvider();
-            DESProvider.Key = System.Text.Encoding.Default.GetBytes(key);
-            DESProvider.IV = System.Text.Encoding.Default.GetBytes(key);
-            DESProvider.Mode = CipherMode.ECB;
-            DESProvider.Padding = PaddingMode.Zeros;
-            ICryptoTransform encryptor = DESProvider.CreateEncryptor();
-            output = encryptor.TransformFinalBlock(input, 0, input.Length);
+            using (DESCryptoServiceProvider DESProvider = new DESCryptoServiceProvider())
+            {
+                DESProvider.Key = System.Text.Encoding.Default.GetBytes(key);
+                DESProvider.IV = System.Text.Encoding.Default.GetBytes(key);
+                DESProvider.Mode = CipherMode.ECB;
+                DESProvider.Padding = PaddingMode.Zeros;
+                using (ICryptoTransform encryptor = DESProvider.CreateEncryptor())
+                {
+                    output = encryptor.TransformFinalBlock(input, 0, input.Length);
+                }
+            }
         } // End private static void desEncrypt(ref byte[] input, string key, ref byte[] output)
 
 
@@ -97,13 +101,17 @@ namespace Utils
         /// <param name="output">原文</param>
         private static void desDecrypt(ref byte[] input, string key, ref byte[] output)
         {
-            DESCryptoServiceProvider DESProvider = new DESCryptoServiceProvider();
-            DESProvider.Key = System.Text.Encoding.Default.GetBytes(key);
-            DESProvider.IV = System.Text.Encoding.Default.GetBytes(key);
-            DESProvider.Mode = CipherMode.ECB;
-            DESProvider.Padding = PaddingMode.Zeros;
-            ICryptoTransform encryptor = DESProvider.CreateDecryptor();
-            output = encryptor.TransformFinalBlock(input, 0, input.Length);
+            using (DESCryptoServiceProvider DESProvider = new DESCryptoServiceProvider())
+            {
+                DESProvider.Key = System.Text.Encoding.Default.GetBytes(key);
+                DESProvider.IV = System.Text.Encoding.Default.GetBytes(key);
+                DESProvider.Mode = CipherMode.ECB;
+                DESProvider.Padding = PaddingMode.Zeros;
+                using (ICryptoTransform encryptor = DESProvider.CreateDecryptor())
+                {
+                    output = encryptor.TransformFinalBlock(input, 0, input.Length);
+                }
+            }
         } // End private static void desDecrypt(ref byte[] input, string key, ref byte[] output)
 
 

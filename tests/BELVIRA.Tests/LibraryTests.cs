@@ -40,8 +40,8 @@ public class LibraryTests
     {
         string cipher = Utils.DES.encrypt("police 110", "12345678");
         Assert.NotEqual("police 110", cipher);
-        // 014 pads with zeros (ECB), and decrypting keeps the padding.
-        Assert.Equal("police 110\0\0\0\0\0\0", Utils.DES.decrypt(cipher, "12345678"));
+        // 014 pads with zeros (ECB), and decrypting drops the padding.
+        Assert.Equal("police 110", Utils.DES.decrypt(cipher, "12345678"));
         Assert.Equal("", Utils.DES.encrypt("police 110", "short"));
 
         Assert.Equal(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("北京 A1")), Utils.Base64.encode("北京 A1"));
