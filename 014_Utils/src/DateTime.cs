@@ -170,7 +170,7 @@ namespace Utils
         /// <returns></returns>
         public static bool isDateStr(string dateStr)
         {
-            if (dateStr.Trim() == "" || dateStr.Trim().Length < 8)
+            if (dateStr == null || dateStr.Trim() == "" || dateStr.Trim().Length < 8)
             { //Input date is null or error!
                 return false;
             }
