@@ -119,7 +119,7 @@ namespace Utils
                 CONNMGR_FLAG_PROXY_SOCKS5;
             ci.dwPriority = CONNMGR_PRIORITY_USERINTERACTIVE;
 
-            ci.guidDestNet.Data1 = 0x43589444;
+            ci.guidDestNet.Data1 = 0x436EF144;
             ci.guidDestNet.Data2 = 0xB4FB;
             ci.guidDestNet.Data3 = 0x4863;
             ci.guidDestNet.Data4 = new byte[8]{ 0xA0, 0x41, 0x8F, 0x90, 0x5A, 0x62, 0xC5, 0x72 };
