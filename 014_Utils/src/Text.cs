@@ -33,8 +33,30 @@ namespace Utils
             {
                 return "";
             }
-            return (int.Parse(currentId) + 1).ToString().PadLeft(length, '0');
+            return incrementDigits(currentId).TrimStart('0').PadLeft(length, '0');
         } // End public static string getNextOrderId(string currentId, int length)
+
+        /// <summary>
+        /// 纯数字字符串加一
+        /// </summary>
+        /// <param name="digits">纯数字字符串</param>
+        /// <returns>加一后的数字字符串</returns>
+        private static string incrementDigits(string digits)
+        {
+            char[] chars = digits.ToCharArray();
+            int i = chars.Length - 1;
+            while (i >= 0 && chars[i] == '9')
+            {
+                chars[i] = '0';
+                i--;
+            }
+            if (i < 0)
+            {
+                return "1" + new string(chars);
+            }
+            chars[i]++;
+            return new string(chars);
+        }
 
 
         /// <summary>
