@@ -51,17 +51,17 @@ namespace VALTATRA.BLL
                 {
                     string strPath;
                     DateTime dt = System.DateTime.Now;
-                    // Folder name for today's photos as yyyyMMdd. F_PHOTOPATH below uses the same
-                    // pattern, so the file lands in photo\person\<yyyyMMdd>\<id>.jpg.
+                    // Folder name for today's photos as yyyyMMdd. The new id and F_PHOTOPATH below
+                    // use the same value, so the file lands in photo\person\<yyyyMMdd>\<id>.jpg.
                     strPath = dt.ToString("yyyyMMdd");
 
                     //获取新乘客ID
-                    aPerson.F_ID = CreatePersonNewId();
+                    aPerson.F_ID = CreatePersonNewId(strPath);
                     //新增时不能为NULL
-                    aPerson.F_PHOTOPATH = "\\" + System.DateTime.Now.ToString("yyyyMMdd") + "\\" + aPerson.F_ID.Trim() + ".jpg";
+                    aPerson.F_PHOTOPATH = "\\" + strPath + "\\" + aPerson.F_ID.Trim() + ".jpg";
                     //获取新增SQL语句
                     strSQL = GetAddPersonSQL(aPerson);
-                    if (strSQL != "")
+                    if (strSQL != "" && aPerson.F_ID != "")
                     {
                         if (DBHelper.SQLite.executeNonQuery(Public.PublicVar._AppPath + "\\database\\Passenger.db3", strSQL) > 0)
                         {
@@ -182,7 +182,7 @@ namespace VALTATRA.BLL
 
 
         //建立一个乘客ID yyyyMMdd000001
-        private static string CreatePersonNewId()
+        private static string CreatePersonNewId(string strToday)
         {
             string strResult = "";
 
@@ -191,7 +191,6 @@ namespace VALTATRA.BLL
                 //乘客ID生成是根据文件 \PersonKey.xml 里记录的ID生成
                 //表示乘客ID今天录入最后的一个ID
                 string strPath = (Public.PublicVar._AppPath + "\\config\\PersonKey.xml");
-                string strToday = System.DateTime.Now.ToString("yyyyMMdd");
                 // Reads attribute id of node person under personid. An empty value means no id has
                 // been saved yet, so numbering starts at 000001.
                 string strId = Utils.Xml.getAttribute(strPath, "personid", "person", "id");
@@ -203,16 +202,16 @@ namespace VALTATRA.BLL
                 }
                 else
                 {
-                    // Ids are laid out as the company number, then the date as yyyyMMdd at offset
-                    // 13, then a six-digit sequence at offset 21. A stored id shorter than that
-                    // makes Substring throw, and the method returns an empty id.
-                    idDate = strId.Substring(13, 8);
+                    // Ids are laid out as the company number, then the date as yyyyMMdd, then a
+                    // six-digit sequence; both are read from the end. A stored id shorter than 14
+                    // characters makes Substring throw, and the method returns an empty id.
+                    idDate = strId.Substring(strId.Length - 14, 8);
                     if (strToday == idDate) //今天有记录
                     {
                         // On the same day, the stored six-digit sequence goes to
                         // Utils.Text.getNextOrderId with width 6, and the result is appended after
                         // today's date. A new day restarts at 000001.
-                        strId = Utils.Text.getNextOrderId(strId.Substring(21, 6), 6);
+                        strId = Utils.Text.getNextOrderId(strId.Substring(strId.Length - 6, 6), 6);
                         strResult = Public.PublicVar._CompanyNum + strToday + strId;
                     }
                     else //今天没有记录
