@@ -62,7 +62,13 @@ namespace VALTATRA.Main.BLL
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
                         filePath = folderPath + dt.Rows[i]["F_PHOTOPATH"].ToString().Trim();
-                        System.IO.File.Delete(filePath);
+                        try
+                        {
+                            System.IO.File.Delete(filePath);
+                        }
+                        catch
+                        {
+                        }
                     }
                 }
             }
