@@ -48,11 +48,10 @@ namespace VALTATRA.Main.BLL
                 }
                 else
                 {
-                    // The suffix is read at a fixed offset. 21 equals the car number length plus
-                    // the eight date digits only when the car number has 13 characters (13 + 8 =
-                    // 21), so positions 21 to 24 hold the four-digit sequence that is passed to
-                    // getNextOrderId with width 4.
-                    _id = aCarNum + _day + Utils.Text.getNextOrderId( _id.Trim().Substring( 21 ,4 ) ,4 );
+                    // The suffix is read at the offset given by the trimmed car number length plus
+                    // the eight date digits, so the four digits there hold the sequence that is
+                    // passed to getNextOrderId with width 4.
+                    _id = aCarNum + _day + Utils.Text.getNextOrderId( _id.Trim().Substring( aCarNum.Trim().Length + _day.Length ,4 ) ,4 );
                 }
             }
             catch( Exception e )
