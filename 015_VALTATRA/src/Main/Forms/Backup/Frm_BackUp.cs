@@ -359,6 +359,7 @@ namespace VALTATRA.Main.Forms.Backup
 			}
 			finally
 			{
+				updateStatusBarDelegate("");
 				enableButtonDeletegate(true);
 			}
 		}
@@ -392,6 +393,7 @@ namespace VALTATRA.Main.Forms.Backup
 			}
 			finally
 			{
+				updateStatusBarDelegate("");
 				enableButtonDeletegate(true);
 			}
 		}
