@@ -323,7 +323,7 @@ namespace VALTATRA.Main.Forms.CarInfo
             //绑定列表
             bindList(pageIndex);
 
-            if (pageCount == 0 || pageCount == 1)
+            if (pageCount == 0)
             {
                 this.lbl_PageNum.Text = "0/0";
                 this.btn_First.Enabled = false;
@@ -358,23 +358,23 @@ namespace VALTATRA.Main.Forms.CarInfo
                 this.btn_Back.Enabled = true;
                 if (this.pageIndex == 0)
                     this.btn_Back.Enabled = false;
-                this.btn_Next.Enabled = true;
-                this.btn_Last.Enabled = true;
+                this.btn_Next.Enabled = this.pageIndex < this.pageCount - 1;
+                this.btn_Last.Enabled = this.pageIndex < this.pageCount - 1;
             }
             else if (e.KeyValue == 39)//右
             {
                 this.pageIndex++;
-                if (this.pageIndex == this.pageCount)
+                if (this.pageIndex >= this.pageCount)
                     this.pageIndex--;
                 //绑定列表
                 bindList(pageIndex);
-                this.btn_First.Enabled = true;
-                this.btn_Back.Enabled = true;
+                this.btn_First.Enabled = this.pageIndex > 0;
+                this.btn_Back.Enabled = this.pageIndex > 0;
                 this.btn_Next.Enabled = true;
-                if (this.pageIndex == this.pageCount - 1)//尾页
+                if (this.pageIndex >= this.pageCount - 1)//尾页
                     this.btn_Next.Enabled = false;
                 this.btn_Last.Enabled = true;
-                if (this.pageIndex == this.pageCount - 1)//尾页
+                if (this.pageIndex >= this.pageCount - 1)//尾页
                     this.btn_Last.Enabled = false;
             }
         }
@@ -451,7 +451,7 @@ namespace VALTATRA.Main.Forms.CarInfo
         private void btn_Next_Click(object sender, EventArgs e)
         {
             this.pageIndex++;
-            if (this.pageIndex == this.pageCount)
+            if (this.pageIndex >= this.pageCount)
                 this.pageIndex--;
             //绑定列表
             bindList(pageIndex);
@@ -568,8 +568,6 @@ namespace VALTATRA.Main.Forms.CarInfo
             }
             finally
             {
-                filter = "";//清空查询条件
-
                 //更新界面显示数据
                 lbl_CarCount.Text = "共 " + rowCount + " 条车辆信息记录";
                 this.lbl_PageNum.Text = (this.pageIndex + 1) + "/" + this.pageCount;
@@ -688,7 +686,7 @@ namespace VALTATRA.Main.Forms.CarInfo
                             {
                                 if (pageCount > 1)
                                     pageCount--;
-                                if (pageIndex > 0)
+                                if (pageIndex > 0 && pageIndex >= pageCount)
                                     pageIndex--;
                             }
                             this.IsChange = true;
