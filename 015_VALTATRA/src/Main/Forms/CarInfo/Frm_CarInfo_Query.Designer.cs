@@ -81,6 +81,7 @@ namespace VALTATRA.Main.Forms.CarInfo
             this.Txt_MaxNum.Name = "Txt_MaxNum";
             this.Txt_MaxNum.Size = new Size(145, 21);
             this.Txt_MaxNum.TabIndex = 60;
+            this.Txt_MaxNum.GotFocus += new System.EventHandler(this.Txt_MaxNum_GotFocus);
             // 
             // label18
             // 
@@ -98,6 +99,7 @@ namespace VALTATRA.Main.Forms.CarInfo
             this.Txt_Host_Tel.Name = "Txt_Host_Tel";
             this.Txt_Host_Tel.Size = new Size(145, 21);
             this.Txt_Host_Tel.TabIndex = 59;
+            this.Txt_Host_Tel.GotFocus += new System.EventHandler(this.Txt_Host_Tel_GotFocus);
             // 
             // Txt_Host_Name
             // 
@@ -106,6 +108,7 @@ namespace VALTATRA.Main.Forms.CarInfo
             this.Txt_Host_Name.Name = "Txt_Host_Name";
             this.Txt_Host_Name.Size = new Size(145, 21);
             this.Txt_Host_Name.TabIndex = 58;
+            this.Txt_Host_Name.GotFocus += new System.EventHandler(this.Txt_Host_Name_GotFocus);
             // 
             // label17
             // 
@@ -132,6 +135,7 @@ namespace VALTATRA.Main.Forms.CarInfo
             this.Txt_CarCode.Name = "Txt_CarCode";
             this.Txt_CarCode.Size = new Size(145, 21);
             this.Txt_CarCode.TabIndex = 57;
+            this.Txt_CarCode.GotFocus += new System.EventHandler(this.Txt_CarCode_GotFocus);
             // 
             // label1
             // 
