@@ -165,9 +165,9 @@ namespace VALTATRA.Main.Forms
                 {
                     LoginOK = true;
                     showMessage("");
-                    // The public copy is read from the text box, not from PassWord; both are
-                    // trimmed, so they match unless the box was edited while the worker ran.
-                    PublicVar._PassWord = Txt_Password.Text.Trim();
+                    // The public copy is taken from PassWord, the text that was actually checked,
+                    // so edits made to the box while the worker ran are not used.
+                    PublicVar._PassWord = PassWord;
                     Txt_Password.Text = "";
                     closeDialog();
                 }
@@ -239,7 +239,11 @@ namespace VALTATRA.Main.Forms
                 }
                 res = true;
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MsgBox.error("初始化系统失败: " + ex.Message);
+                showMessage("初始化系统失败");
+            }
             return res;
         }
     }
