@@ -156,6 +156,7 @@ namespace VALTATRA.Main.Forms.Order
             }
             finally
             {
+                frmStationQuery.Dispose();
                 frmStationQuery = null; //释放引用
             }
         }
@@ -184,6 +185,7 @@ namespace VALTATRA.Main.Forms.Order
             }
             finally
             {
+                frmStationQuery.Dispose();
                 frmStationQuery = null; //释放引用
             }
         }
