@@ -714,6 +714,10 @@ namespace VALTATRA.Main.Forms.Order
                 if (BLL.Order.IsHaveRouteInfo(orderId) == false)
                 {
                     BLL.Order.DeleteOrder(orderId);
+                    if (pageIndex > 0 && pageIndex * PAGE_SIZE >= rowCount - 1)
+                    {
+                        pageIndex--;
+                    }
                     bindList(pageIndex);
                     Public.MsgBox.info("班次删除成功。");
                 }
@@ -772,7 +776,7 @@ namespace VALTATRA.Main.Forms.Order
                 GetDetail();
             }
 
-            // Same clamp and button states as btnBack_Bc_Click.
+            // Same clamp as btnBack_Bc_Click; Next and Last follow the page count.
             if (e.KeyValue == 37)
             {
                 if (pageIndex > 0)
@@ -790,27 +794,27 @@ namespace VALTATRA.Main.Forms.Order
                 {
                     btnBack_Bc.Enabled = false;
                 }
-                btnNext_Bc.Enabled = true;
-                btnLast_Bc.Enabled = true;
+                btnNext_Bc.Enabled = pageIndex < pageCount - 1;
+                btnLast_Bc.Enabled = pageIndex < pageCount - 1;
             }
             else if (e.KeyValue == 39)
             {
-                // Same clamp and button states as btnNext_Bc_Click.
+                // Clamped at the last page, or at page 0 when there are no pages.
                 pageIndex++;
-                if (pageIndex == pageCount)
+                if (pageIndex >= pageCount)
                 {
                     pageIndex--;
                 }
                 bindList(pageIndex);
-                btnFirst_Bc.Enabled = true;
-                btnBack_Bc.Enabled = true;
+                btnFirst_Bc.Enabled = pageIndex > 0;
+                btnBack_Bc.Enabled = pageIndex > 0;
                 btnNext_Bc.Enabled = true;
-                if (pageIndex == pageCount - 1)
+                if (pageIndex >= pageCount - 1)
                 {
                     btnNext_Bc.Enabled = false;
                 }
                 btnLast_Bc.Enabled = true;
-                if (pageIndex == pageCount - 1)
+                if (pageIndex >= pageCount - 1)
                 {
                     btnLast_Bc.Enabled = false;
                 }
