@@ -108,7 +108,7 @@ namespace VALTATRA.Main.Forms.Passenger
                     string imgFileName = PublicVar._AppPath + "\\photo\\person\\" + PaId.Substring(13, 8) + "\\" + PaId + ".jpg";
                     if (File.Exists(imgFileName))
                     {
-                        picBoxPersonPhoto.Image = (Image)new Bitmap(File.OpenRead(imgFileName));
+                        picBoxPersonPhoto.Image = (Image)new Bitmap(new MemoryStream(File.ReadAllBytes(imgFileName)));
                     }
                     else
                     {
@@ -128,6 +128,11 @@ namespace VALTATRA.Main.Forms.Passenger
 
         private void FormDetails_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            if (picBoxPersonPhoto.Image != null)
+            {
+                picBoxPersonPhoto.Image.Dispose();
+                picBoxPersonPhoto.Image = null;
+            }
         }
         private void btnPhoto_Click(object sender, EventArgs e)
         {
@@ -136,6 +141,7 @@ namespace VALTATRA.Main.Forms.Passenger
             // not the file exists.
             frmPersonPhoto.photoFileName = PublicVar._AppPath + "\\photo\\person\\" + PaId.Substring(13, 8) + "\\" + PaId + ".jpg";
             frmPersonPhoto.ShowDialog();
+            frmPersonPhoto.Dispose();
         }
     }
 }
