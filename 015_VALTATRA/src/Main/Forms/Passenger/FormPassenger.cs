@@ -390,9 +390,9 @@ namespace VALTATRA.Main.Forms.Passenger
                     this.btnBack.Enabled = false;
                 }
                 //涓嬩竴椤?
-                this.btnNext.Enabled = true;
+                this.btnNext.Enabled = this.pageIndex < this.pageCount - 1;
                 //灏鹃〉
-                this.btnLast.Enabled = true;
+                this.btnLast.Enabled = this.pageIndex < this.pageCount - 1;
             }
             else if (e.KeyValue == 39) //涓嬩竴椤?
             {
@@ -403,18 +403,18 @@ namespace VALTATRA.Main.Forms.Passenger
                 }
                 this.bindList(this.pageIndex);
                 //绗竴椤?
-                this.btnFirst.Enabled = true;
+                this.btnFirst.Enabled = this.pageIndex > 0;
                 //涓婁竴椤?
-                this.btnBack.Enabled = true;
+                this.btnBack.Enabled = this.pageIndex > 0;
                 //涓嬩竴椤?
                 this.btnNext.Enabled = true;
-                if (this.pageIndex == this.pageCount - 1)
+                if (this.pageIndex >= this.pageCount - 1)
                 {
                     this.btnNext.Enabled = false;
                 }
                 //灏鹃〉
                 this.btnLast.Enabled = true;
-                if (this.pageIndex == this.pageCount - 1)
+                if (this.pageIndex >= this.pageCount - 1)
                 {
                     this.btnLast.Enabled = false;
                 }
@@ -583,6 +583,7 @@ namespace VALTATRA.Main.Forms.Passenger
                 FrmUp.Flag = 0;
                 FrmUp.ShowDialog();
                 this.IsChange = true;
+                this.pageIndex = 0;
                 this.bindList(0);
             }
         }
@@ -594,6 +595,7 @@ namespace VALTATRA.Main.Forms.Passenger
                 FrmUp.Flag = 0;
                 FrmUp.ShowDialog();
                 this.IsChange = true;
+                this.pageIndex = 0;
                 this.bindList(0);
             }
         }
@@ -736,7 +738,7 @@ namespace VALTATRA.Main.Forms.Passenger
                             {
                                 this.pageCount -= 1;
                             }
-                            if (this.pageIndex > 0)
+                            if (this.pageIndex > 0 && this.pageIndex >= this.pageCount)
                             {
                                 this.pageIndex -= 1;
                             }
