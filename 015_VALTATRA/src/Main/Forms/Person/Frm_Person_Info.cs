@@ -170,6 +170,8 @@ namespace VALTATRA.Main.Forms.Person
             }
             catch
             {
+                flag = false;
+                Public.MsgBox.error("保存乘客信息失败!");
             }
 
             return flag;
@@ -237,6 +239,16 @@ namespace VALTATRA.Main.Forms.Person
         private void N_Cancel_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            if (this.pictureBox.Image != null)
+            {
+                this.pictureBox.Image.Dispose();
+                this.pictureBox.Image = null;
+            }
+            base.OnClosed(e);
         }
 
     }
