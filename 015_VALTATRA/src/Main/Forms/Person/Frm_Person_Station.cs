@@ -500,7 +500,7 @@ namespace VALTATRA.Main.Forms.Person
             Bitmap bmp = null;
             try
             {
-                bmp = new Bitmap(File.OpenRead(photoFile));
+                bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(photoFile)));
                 // The converted photo is written to one fixed path at the filesystem root, so each
                 // read overwrites the previous passenger's photo.
                 using (FileStream zp = File.Create(@"\zp.jpg"))
@@ -514,8 +514,6 @@ namespace VALTATRA.Main.Forms.Person
             }
             finally
             {
-                //删除临时文件
-                File.Delete(photoFile);
                 // The source BMP is deleted in the finally block, so it is removed even when
                 // conversion fails.
                 if (bmp != null)
@@ -523,6 +521,8 @@ namespace VALTATRA.Main.Forms.Person
                     bmp.Dispose();
                     bmp = null;
                 }
+                //删除临时文件
+                File.Delete(photoFile);
             }
         }
         /// <summary>
