@@ -47,6 +47,7 @@ namespace VALTATRA.Main.Forms.Route
             }
             finally
             {
+                _F.Dispose();
                 _F = null;
             }
         }
@@ -64,8 +65,8 @@ namespace VALTATRA.Main.Forms.Route
                 bool _bl = false;
                 // The duplicate check runs only when the station differs from the loaded one, so
                 // saving the same station with a new run time is not rejected as a duplicate of
-                // itself. gOldRoutId and gRouteId are set only by a successful load, so both must
-                // be non-null here.
+                // itself. gOldRoutId is set by a successful load and again after each successful
+                // save, and gRouteId by the load or the station picker, so both must be non-null here.
                 if (gOldRoutId.Trim() != gRouteId.Trim())
                 {
                    _bl = BLL.TRoute.RouteIsExitInOrderId(gOrderID, gRouteId);
@@ -88,6 +89,7 @@ namespace VALTATRA.Main.Forms.Route
                                     + BLL.Order.AddZero(this.numericUpDown2.Value.ToString().Trim(),2);
 
                     VALTATRA.Main.BLL.TRoute.UpdateRoute(_RI);
+                    gOldRoutId = gRouteId;
                     MsgBox.info("途经站点信息修改成功。");
                 }
                 else
