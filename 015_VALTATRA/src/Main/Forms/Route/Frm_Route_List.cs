@@ -498,7 +498,7 @@ namespace VALTATRA.Main.Forms.Route
                     this.dataGrid_Zd.TableStyles.Add(Table);
                     // Select highlights the first row only when a row exists. This avoids
                     // selecting row 0 of an empty table.
-                    if (rowCount > 0)
+                    if (dataTable.Rows.Count > 0)
                         this.dataGrid_Zd.Select(0);
                     this.dataGrid_Zd.Focus();
                 }
@@ -577,9 +577,14 @@ namespace VALTATRA.Main.Forms.Route
                 String ID=this.dataGrid_Zd[this.dataGrid_Zd.CurrentRowIndex, 0].ToString().Trim();
                 String OrderId = this.dataGrid_Zd[this.dataGrid_Zd.CurrentRowIndex, 1].ToString().Trim();
                 BLL.TRoute.DeleteRoute(ID,OrderId);
-                // Rebinds the same page before the success message, so the list is already current
-                // when the message shows.
+                // Rebinds the same page, or the new last page when that page is gone, before the
+                // success message, so the list is already current when the message shows.
                 bindList(pageIndex);
+                if (pageCount > 0 && pageIndex >= pageCount)
+                {
+                    pageIndex = pageCount - 1;
+                    bindList(pageIndex);
+                }
                 MsgBox.info("途经站点删除成功。");
             }
             catch(Exception ex) 
@@ -747,6 +752,14 @@ namespace VALTATRA.Main.Forms.Route
             }
             pageIndex = 0;
             bindList(pageIndex);
+            if (pageCount == 0)
+            {
+                this.lblPageNum.Text = "0/0";
+                this.btnFirst_Zd.Enabled = false;
+                this.btnNext_Zd.Enabled = false;
+                this.btnBack_Zd.Enabled = false;
+                this.btnLast_Zd.Enabled = false;
+            }
         }
         /// <summary>
         /// KeyPreview is set, so the form receives these keys before the grid. Enter (13) opens
@@ -776,26 +789,26 @@ namespace VALTATRA.Main.Forms.Route
                 {
                     this.btnBack_Zd.Enabled = false;
                 }
-                this.btnNext_Zd.Enabled = true;
-                this.btnLast_Zd.Enabled = true;
+                this.btnNext_Zd.Enabled = pageIndex < pageCount - 1;
+                this.btnLast_Zd.Enabled = pageIndex < pageCount - 1;
             }
             if (e.KeyValue == 39)
             {
                 this.pageIndex++;
-                if (this.pageIndex == this.pageCount)
+                if (this.pageIndex >= this.pageCount)
                 {
                     this.pageIndex--;
                 }
                 bindList(pageIndex);
-                this.btnFirst_Zd.Enabled = true;
-                this.btnBack_Zd.Enabled = true;
+                this.btnFirst_Zd.Enabled = pageIndex > 0;
+                this.btnBack_Zd.Enabled = pageIndex > 0;
                 this.btnNext_Zd.Enabled = true;
-                if (pageIndex == pageCount - 1)
+                if (pageIndex >= pageCount - 1)
                 {
                     this.btnNext_Zd.Enabled = false;
                 }
                 this.btnLast_Zd.Enabled = true;
-                if (pageIndex == pageCount - 1)
+                if (pageIndex >= pageCount - 1)
                 {
                     this.btnLast_Zd.Enabled = false;
                 }
