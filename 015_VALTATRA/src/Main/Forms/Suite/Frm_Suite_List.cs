@@ -4,8 +4,8 @@
  * one page with LIMIT/OFFSET and updates the labels. The paging buttons and the left/right arrow
  * keys change pageIndex, call bindList, and then set which buttons are enabled. Detail, add and
  * update open modal forms that are keyed by the id in grid column 0, and delete runs SQL directly.
- * Any change sets IsChange and rebinds the grid. A search stores a WHERE fragment in filter, and
- * only the next bindList uses it.
+ * Any change sets IsChange and rebinds the grid. A search stores a WHERE fragment in filter, which
+ * every later bindList uses until the next search.
  */
 using System;
 using System.Windows.Forms;
@@ -130,8 +130,8 @@ namespace VALTATRA.Main.Forms.Suite
                 {
                     this.btn_Back.Enabled = false;
                 }
-                this.btn_Next.Enabled = true;
-                this.btn_Last.Enabled = true;
+                this.btn_Next.Enabled = pageIndex < (pageCount - 1);
+                this.btn_Last.Enabled = pageIndex < (pageCount - 1);
             }
             if (e.KeyValue == 39) //右方向键
             {
@@ -139,20 +139,20 @@ namespace VALTATRA.Main.Forms.Suite
                 // pageCount 3 and pageIndex 2, the index becomes 3, equals pageCount and returns
                 // to 2.
                 pageIndex++;
-                if (pageIndex == pageCount)
+                if (pageIndex >= pageCount)
                 {
                     pageIndex--;
                 }
                 bindList(pageIndex);
-                this.btn_First.Enabled = true;
-                this.btn_Back.Enabled = true;
+                this.btn_First.Enabled = pageIndex > 0;
+                this.btn_Back.Enabled = pageIndex > 0;
                 this.btn_Next.Enabled = true;
-                if (pageIndex == (pageCount - 1))
+                if (pageIndex >= (pageCount - 1))
                 {
                     this.btn_Next.Enabled = false;
                 }
                 this.btn_Last.Enabled = true;
-                if (pageIndex == (pageCount - 1))
+                if (pageIndex >= (pageCount - 1))
                 {
                     this.btn_Last.Enabled = false;
                 }
@@ -370,9 +370,8 @@ namespace VALTATRA.Main.Forms.Suite
             }
             finally
             {
-                // Runs even after an error, so the filter is dropped and both labels show whatever
-                // rowCount and pageCount hold by then.
-                filter = "";
+                // Runs even after an error, so both labels show whatever rowCount and pageCount
+                // hold by then.
                 this.lbl_SuiteCount.Text = "共 " + rowCount + " 条随车人员记录";
                 this.lbl_PageNum.Text = (pageIndex + 1) + "/" + pageCount;
                 if (dtList != null)
@@ -494,11 +493,11 @@ namespace VALTATRA.Main.Forms.Suite
                     {
                         rowCount--;
                     }
-                    // Steps back a page when the delete leaves a multiple of twelve. For example,
+                    // Steps back a page when the delete empties the last page. For example,
                     // with 13 rows and pageIndex 1 showing the one last row, deleting leaves 12,
                     // so pageIndex becomes 0. bindList then asks for OFFSET 0 instead of an empty
                     // page.
-                    if (rowCount % PAGE_SIZE == 0)
+                    if (rowCount % PAGE_SIZE == 0 && pageIndex == (pageCount - 1))
                     {
                         if (pageCount > 1)
                         {
