@@ -108,9 +108,9 @@ namespace VALTATRA.Main.Forms.SystemSet
                 {
                     this.pageCount++;
                 }
-                // Only the single-page and first-page cases are set here; every caller sets the
+                // Only the empty, single-page and first-page cases are set here; every caller sets the
                 // button states for the page it moved to after this returns.
-                if (this.pageCount == 1)
+                if (this.pageCount <= 1)
                 {
                     this.btnFirst.Enabled = false;
                     this.btnNext.Enabled = false;
@@ -313,26 +313,26 @@ namespace VALTATRA.Main.Forms.SystemSet
                 {
                     this.btnBack.Enabled = false;
                 }
-                this.btnNext.Enabled = true;
-                this.btnLast.Enabled = true;
+                this.btnNext.Enabled = this.pageIndex < this.pageCount - 1;
+                this.btnLast.Enabled = this.pageIndex < this.pageCount - 1;
             }
             else if (e.KeyValue == 0x27)
             {
                 this.pageIndex++;
-                if (this.pageIndex == this.pageCount)
+                if (this.pageIndex >= this.pageCount)
                 {
                     this.pageIndex--;
                 }
                 this.bindList(this.pageIndex);
-                this.btnFirst.Enabled = true;
-                this.btnBack.Enabled = true;
+                this.btnFirst.Enabled = this.pageIndex > 0;
+                this.btnBack.Enabled = this.pageIndex > 0;
                 this.btnNext.Enabled = true;
-                if (this.pageIndex == (this.pageCount - 1))
+                if (this.pageIndex >= (this.pageCount - 1))
                 {
                     this.btnNext.Enabled = false;
                 }
                 this.btnLast.Enabled = true;
-                if (this.pageIndex == (this.pageCount - 1))
+                if (this.pageIndex >= (this.pageCount - 1))
                 {
                     this.btnLast.Enabled = false;
                 }
@@ -562,6 +562,7 @@ namespace VALTATRA.Main.Forms.SystemSet
             {
                 this.filter = null;
             }
+            this.pageIndex = 0;
             this.bindList(this.pageIndex);
         }
 
@@ -586,6 +587,7 @@ namespace VALTATRA.Main.Forms.SystemSet
             else
             {
                 this.filter = null;
+                this.pageIndex = 0;
                 this.bindList(0);
                 this.txt_Station.Focus();
             }
