@@ -101,6 +101,7 @@ namespace VALTATRA.Main.Forms.SystemSet
             // ShowDialog blocks until the activation form closes, so the refresh below starts only
             // afterwards.
             fac.ShowDialog();
+            fac.Dispose();
 
             //刷新接收到激活信息
             Thread thread = new Thread(new ThreadStart(refreshDelegate));
