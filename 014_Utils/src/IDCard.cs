@@ -203,7 +203,7 @@ namespace Utils
         /// <returns>验证结果</returns>
         private static bool isLike(string cardId)
         {
-            string pattern = @"^[\d]{15}([\d]{2}[\d|x|X])?$";
+            string pattern = @"^[\d]{15}([\d]{2}[\dxX])?$";
             return Regex.IsMatch(cardId, pattern);
         } // End private static bool isLike(string cardId)
 
