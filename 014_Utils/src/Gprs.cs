@@ -82,6 +82,10 @@ namespace Utils
             {
                 Files.debugLog("Gprs->connect():" + ex.Message);
             }
+            if (!result)
+            {
+                disconnect();
+            }
             return result;
         } // End public static bool connect(uint timeout)
 
