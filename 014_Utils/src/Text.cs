@@ -16,8 +16,10 @@ namespace Utils
         /// <returns></returns>
         public static string getMd5(string text)
         {
-            System.Security.Cryptography.MD5CryptoServiceProvider p = new System.Security.Cryptography.MD5CryptoServiceProvider();
-            return BitConverter.ToString(p.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text))).Replace("-", "").ToUpper();
+            using (System.Security.Cryptography.MD5CryptoServiceProvider p = new System.Security.Cryptography.MD5CryptoServiceProvider())
+            {
+                return BitConverter.ToString(p.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text))).Replace("-", "").ToUpper();
+            }
         } // End public static string getMd5(string text)
 
 
