@@ -72,13 +72,17 @@ namespace Utils
         {
             try
             {
-                DESCryptoServiceProvider desCrypt = new DESCryptoServiceProvider();
-                desCrypt.Key = System.Text.Encoding.Default.GetBytes(key);
-                desCrypt.IV = System.Text.Encoding.Default.GetBytes(key);
-                desCrypt.Mode = System.Security.Cryptography.CipherMode.CBC;
-                desCrypt.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
-                ICryptoTransform desTransform = desCrypt.CreateEncryptor();
-                output = desTransform.TransformFinalBlock(input, 0, input.Length);
+                using (DESCryptoServiceProvider desCrypt = new DESCryptoServiceProvider())
+                {
+                    desCrypt.Key = System.Text.Encoding.Default.GetBytes(key);
+                    desCrypt.IV = System.Text.Encoding.Default.GetBytes(key);
+                    desCrypt.Mode = System.Security.Cryptography.CipherMode.CBC;
+                    desCrypt.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
+                    using (ICryptoTransform desTransform = desCrypt.CreateEncryptor())
+                    {
+                        output = desTransform.TransformFinalBlock(input, 0, input.Length);
+                    }
+                }
                 return true;
             }
             catch (Exception e)
@@ -91,13 +95,17 @@ namespace Utils
         {
             try
             {
-                DESCryptoServiceProvider desCrypt = new DESCryptoServiceProvider();
-                desCrypt.Key = System.Text.Encoding.Default.GetBytes(key);
-                desCrypt.IV = System.Text.Encoding.Default.GetBytes(key);
-                desCrypt.Mode = System.Security.Cryptography.CipherMode.CBC;
-                desCrypt.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
-                ICryptoTransform desTransform = desCrypt.CreateDecryptor();
-                output = desTransform.TransformFinalBlock(input, 0, input.Length);
+                using (DESCryptoServiceProvider desCrypt = new DESCryptoServiceProvider())
+                {
+                    desCrypt.Key = System.Text.Encoding.Default.GetBytes(key);
+                    desCrypt.IV = System.Text.Encoding.Default.GetBytes(key);
+                    desCrypt.Mode = System.Security.Cryptography.CipherMode.CBC;
+                    desCrypt.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
+                    using (ICryptoTransform desTransform = desCrypt.CreateDecryptor())
+                    {
+                        output = desTransform.TransformFinalBlock(input, 0, input.Length);
+                    }
+                }
                 return true;
             }
             catch (Exception e)
