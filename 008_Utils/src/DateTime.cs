@@ -180,7 +180,7 @@ namespace Utils
         {
             // The length check comes first so that the fixed-position Substring calls below cannot
             // run past the end.
-            if (dateStr.Trim() == "" || dateStr.Trim().Length < 8)
+            if (dateStr == null || dateStr.Trim() == "" || dateStr.Trim().Length < 8)
                 return false;
             // Text.isNumber refuses anything but digits, so separators or surrounding spaces fail
             // here even though Trim is used above.
