@@ -317,10 +317,12 @@ namespace ZENNETO {
             Bitmap photoBitmap = null;
 
             Process decodePhoto = new Process();
+            bool started = false;
             try {
                 this.createWlt(cursor, PHOTO_BUF_SIZE);
                 decodePhoto.StartInfo.FileName = "\\WltCE.exe";
                 decodePhoto.Start();
+                started = true;
                 decodePhoto.WaitForExit(2000);
 
                 //注意：如果此时文件还没创建则等待500ms
@@ -345,7 +347,7 @@ namespace ZENNETO {
                 this.setStatuBarText("请重新放卡，按【F1】键读卡...");
             } finally {
                 if (decodePhoto != null) {
-                    if (!decodePhoto.HasExited) {
+                    if (started && !decodePhoto.HasExited) {
                         decodePhoto.Close();
                     }
                     decodePhoto.Dispose();
