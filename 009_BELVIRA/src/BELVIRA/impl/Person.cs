@@ -133,7 +133,8 @@ namespace BELVIRA.impl
                 SQLite.executeTransaction(MyConst.DB_JCZ, null, list);
                 flag = true;
 
-
+                try
+                {
                 if (personInfo.photo.Trim() != "")
                 {
                     string subDir = MyConst.PHOTO_DIR + System.DateTime.Now.ToString("yyyyMMdd") + @"\";
@@ -146,6 +147,11 @@ namespace BELVIRA.impl
                         File.Delete(subDir + personInfo.personId + ".jpg");
                         File.Move(personInfo.photo, subDir + personInfo.personId + ".jpg");
                     }
+                }
+                }
+                catch (Exception e)
+                {
+                    MyLog.e("person->addNew()" + e.Message);
                 }
 
                 MyLog.v("添加人员信息成功,人员编号:" + personInfo.personId);
@@ -207,6 +213,8 @@ namespace BELVIRA.impl
                 list.Add(psql);
                 SQLite.executeTransaction(MyConst.DB_JCZ, null, list);
                 flag = true;
+                try
+                {
                 if (personInfo.photo.Trim() != "")
                 {
                     string subDir = MyConst.PHOTO_DIR + "20" + personInfo.personId.Substring(12, 6) + @"\";
@@ -222,6 +230,11 @@ namespace BELVIRA.impl
                             File.Move(personInfo.photo, subDir + personInfo.personId + ".jpg");
                         }
                     }
+                }
+                }
+                catch (Exception e)
+                {
+                    MyLog.e("Perosn->modify()" + e.Message);
                 }
 
                 MyLog.v("修改人员信息成功,人员编号:" + personInfo.personId);
@@ -310,11 +323,18 @@ namespace BELVIRA.impl
             {
                 SQLite.executeTransaction(MyConst.DB_JCZ, null, sqlList);
                 flag = true;
+                try
+                {
                 //删除照片文件
                 string filePath = MyConst.PHOTO_DIR + "20" + id.Substring(12, 6) + @"\" + id + ".jpg";
                 if (File.Exists(filePath))
                 {
                     File.Delete(filePath);
+                }
+                }
+                catch (Exception e)
+                {
+                    MyLog.e("Person->delete()" + e.Message);
                 }
 
                 MyLog.v("删除人员信息成功,人员编号:" + id);
