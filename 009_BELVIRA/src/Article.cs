@@ -101,6 +101,9 @@ impl
 				paramSQL.values.Add("F_UPLOADTIME", "");
 				list.Add(paramSQL);
 				SQLite.executeTransaction(MyConst.DB_JCZ, null, list);
+				result = true;
+				try
+				{
 				if (articleInfo.photo1.Trim() != "" || articleInfo.photo2.Trim() != "" || articleInfo.photo3.Trim() != "" || articleInfo.photo4.Trim() != "")
 				{
 					string text = MyConst.PHOTO_DIR + System.DateTime.Now.ToString("yyyyMMdd") + "\\";
@@ -125,7 +128,11 @@ impl
 						File.Move(articleInfo.photo4, text + articleInfo.articleId + "z4.jpg");
 					}
 				}
-				result = true;
+				}
+				catch (Exception e)
+				{
+					MyLog.e("Article->addNew()" + e.Message);
+				}
 				MyLog.v("添加物品信息成功,物品编号:" + articleInfo.articleId);
 				return result;
 			}
@@ -167,6 +174,8 @@ impl
 				list.Add(paramSQL);
 				SQLite.executeTransaction(MyConst.DB_JCZ, null, list);
 				result = true;
+				try
+				{
 				if (articleInfo.photo1.Trim() != "" || articleInfo.photo2.Trim() != "" || articleInfo.photo3.Trim() != "" || articleInfo.photo4.Trim() != "")
 				{
 					string text = MyConst.PHOTO_DIR + "20" + articleInfo.articleId.Substring(12, 6) + "\\";
@@ -194,6 +203,11 @@ impl
 						File.Delete(text + articleInfo.articleId + "z4.jpg");
 						File.Move(articleInfo.photo4, text + articleInfo.articleId + "z4.jpg");
 					}
+				}
+				}
+				catch (Exception e)
+				{
+					MyLog.e("Article->modify()" + e.Message);
 				}
 				MyLog.v("修改物品信息成功,物品编号:" + articleInfo.articleId);
 				return result;
@@ -261,6 +275,8 @@ impl
 			{
 				SQLite.executeTransaction(MyConst.DB_JCZ, null, list);
 				result = true;
+				try
+				{
 				string path = MyConst.PHOTO_DIR + "20" + id.Substring(12, 6) + "\\" + id + "z1.jpg";
 				if (File.Exists(path))
 				{
@@ -280,6 +296,11 @@ impl
 				if (File.Exists(path))
 				{
 					File.Delete(path);
+				}
+				}
+				catch (Exception e)
+				{
+					MyLog.e("Article->delete()" + e.Message);
 				}
 				MyLog.v("删除物品信息成功,物品编号:" + id);
 				return result;
