@@ -84,6 +84,7 @@ namespace VALTATRA.Main.Forms.Person
             Passenger.FormPersonPhoto frmPhoto = new Passenger.FormPersonPhoto();
             frmPhoto.photoFileName = personPhoto;
             frmPhoto.ShowDialog();
+            frmPhoto.Dispose();
         }
 
         private void btnClear_Click(object sender, EventArgs e)
@@ -191,14 +192,15 @@ namespace VALTATRA.Main.Forms.Person
             {
                 // The capture call returns the path of the saved picture, or an empty string when
                 // nothing was taken, and an empty result leaves the picture box as it was.
-                personPhoto = Utils.Camera.capture(this, null, new Size(240, 160));
-                if (personPhoto.Trim() == "")
+                string photo = Utils.Camera.capture(this, null, new Size(240, 160));
+                if (photo.Trim() == "")
                 {
                     return;
                 }
                 else
                 {
-                    picBoxPhoto.Image = new Bitmap(System.IO.File.OpenRead(personPhoto));
+                    picBoxPhoto.Image = new Bitmap(System.IO.File.OpenRead(photo));
+                    personPhoto = photo;
                 }
             }
             catch (Exception ex)
