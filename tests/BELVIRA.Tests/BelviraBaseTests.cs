@@ -221,6 +221,8 @@ public class BelviraBaseTests
     public void Backup_CopiesLessListDatabasesAndRecovers()
     {
         string day = MyConst.BACKUP_DIR + DateTime.Now.ToString("yyyyMMdd");
+        Directory.CreateDirectory(MyConst.BACKUP_DIR + "20000101"); // a backup without its folders
+        string status = null;
         var form = new FormBackup();
         Answer(On<FormBackup>(f => Click(f, "buttonBackup_Click")), Message(DialogResult.OK), Message(DialogResult.OK),
             On<FormBackup>(f =>
@@ -228,8 +230,13 @@ public class BelviraBaseTests
                 SQLite.executeNonQuery(MyConst.DB_USER, null, "UPDATE T_User SET F_USER_PWD='lost'");
                 Field<ComboBox>(f, "cbBackupList").Text = DateTime.Now.ToString("yyyyMMdd");
                 Click(f, "buttonRecover_Click");
-            }), Message(DialogResult.OK), Message(DialogResult.OK), On<FormBackup>(f => f.Close()));
+            }), Message(DialogResult.OK), Message(DialogResult.OK),
+            On<FormBackup>(f => { Field<ComboBox>(f, "cbBackupList").Text = "20000101"; Click(f, "buttonRecover_Click"); }),
+            Message(DialogResult.OK), Message(DialogResult.OK),
+            On<FormBackup>(f => { status = Field<StatusBar>(f, "statusBar").Text; Field<StatusBar>(f, "statusBar").Text = ""; f.Close(); }));
         Show(form);
+        Directory.Delete(MyConst.BACKUP_DIR + "20000101");
+        Assert.Equal("", status);
         Assert.True(File.Exists(day + "/database/jcz/user.db3"));
         Assert.True(File.Exists(day + "/config/config.xml"));
         Assert.False(File.Exists(day + "/database/blacklist/Escapee.db3"));

@@ -118,6 +118,18 @@ public class RegistrationTests
         Assert.Equal("蒙A12345", ((CarInfo)Static(Car, "getDetails", id)).carNumber);
         Assert.False(File.Exists(photo));
         Assert.True(File.Exists(MyConst.PHOTO_DIR + DateTime.Now.ToString("yyyyMMdd") + "\\" + id + "z1.jpg"));
+        // A photo taken again and that shot cancelled stays the car's photo.
+        string scene = Path.GetTempFileName();
+        using (var picture = new System.Drawing.Bitmap(80, 60)) picture.Save(scene);
+        using (var form = new FormCar(FormCar.FormType.FORM_ADD))
+        {
+            form.Show();
+            Environment.SetEnvironmentVariable("CAMERA_PICTURE", scene);
+            Call(form, "buttonCamera2_Click", form, EventArgs.Empty);
+            Environment.SetEnvironmentVariable("CAMERA_PICTURE", null);
+            Call(form, "buttonCamera2_Click", form, EventArgs.Empty);
+            Assert.True(File.Exists(Field<string>(form, "carPhoto2")));
+        }
     }
 
     [Fact]

@@ -231,6 +231,9 @@ namespace VALTATRA.Tests
                 Text(f, "txt_CardId", "370102199512120026");
                 Call(f, "personCamera");
                 Assert.NotEqual("", (string)Get(f, "personPhoto"));
+                Environment.SetEnvironmentVariable("CAMERA_PICTURE", null);
+                Call(f, "personCamera"); // taken again, then cancelled
+                Assert.NotEqual("", (string)Get(f, "personPhoto"));
                 Call(f, "menuManage_Click");
                 // The save runs on a worker thread that reports back through Invoke and ends by
                 // enabling the menu again.
