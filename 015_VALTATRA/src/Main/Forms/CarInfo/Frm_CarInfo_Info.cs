@@ -372,10 +372,10 @@ namespace VALTATRA.Main.Forms.CarInfo
                 }
                 else
                 {
-                    // Takes the four characters at indices 13 to 16 of the highest id, for example
-                    // 0007 when the id ends that way, and passes them to getNextOrderId with 4. An
-                    // id shorter than 17 characters makes Substring throw.
-                    carId = PublicVar._CompanyNum + Utils.Text.getNextOrderId(carId.Trim().Substring(13, 4), 4);
+                    // Takes the last four characters of the highest id, for example 0007 when the
+                    // id ends that way, and passes them to getNextOrderId with 4. An id shorter
+                    // than 4 characters makes Substring throw.
+                    carId = PublicVar._CompanyNum + Utils.Text.getNextOrderId(carId.Trim().Substring(carId.Trim().Length - 4, 4), 4);
                 }
             }
             catch (Exception ex)
