@@ -94,7 +94,7 @@ namespace VALTATRA.Main.Forms.Passenger
             if (System.IO.File.Exists(photoFileName))
             {
                 //打开照片
-                this.PicBox.Image = new System.Drawing.Bitmap(System.IO.File.OpenRead(this.photoFileName));
+                this.PicBox.Image = new System.Drawing.Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(this.photoFileName)));
             }
             else
             {
