@@ -404,7 +404,7 @@ namespace ALLARIO
             labelReserveVal.Text = card.Period;
             if (File.Exists(card.Image))
             {
-                pictureBox.Image = new Bitmap(card.Image.Replace('\\', '/'));
+                pictureBox.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(card.Image.Replace('\\', '/'))));
             }
         }
 
@@ -635,7 +635,7 @@ namespace ALLARIO
             Bitmap image = null;
             try
             {
-                image = new Bitmap(photoPath.Replace('\\', '/'));
+                image = new Bitmap(new MemoryStream(File.ReadAllBytes(photoPath.Replace('\\', '/'))));
                 image.Save((apppDir + @"\temp\zp.jpg").Replace('\\', '/'), System.Drawing.Imaging.ImageFormat.Jpeg);
             }
             catch (Exception e)
@@ -644,12 +644,12 @@ namespace ALLARIO
             }
             finally
             {
-                File.Delete(photoPath);
                 if (null != image)
                 {
                     image.Dispose();
                     image = null;
                 }
+                File.Delete(photoPath);
             }
         }
 
