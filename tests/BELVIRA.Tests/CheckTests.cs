@@ -62,8 +62,17 @@ public class CheckTests
             W.Field<CheckBox>(form, "checkBoxSave").Checked = false;
             W.Answer(W.Message(shown));
             W.Call(form, "buttonClear_Click");
+            // A reader program that cannot be started gives only its message.
+            string reader = App.MyConfig.getIsNewDevs() ? MyConst.READER_NEW : MyConst.READER_OLD;
+            System.IO.File.Move(reader, reader + ".off");
+            try
+            {
+                W.Answer(W.Message(shown));
+                W.Call(form, "buttonCheck_Click");
+            }
+            finally { System.IO.File.Move(reader + ".off", reader); }
         }
-        Assert.Equal(new[] { "请输入待核查人员的身份证号或姓名", "核查完毕,未发现黑名单人员", "核查完毕,未发现黑名单人员" }, shown);
+        Assert.Equal(new[] { "请输入待核查人员的身份证号或姓名", "核查完毕,未发现黑名单人员", "核查完毕,未发现黑名单人员", "启动读卡器失败,请重新再试.若问题依然存在，请联系客服" }, shown);
         Assert.Equal(alarms, Count("T_AlarmPerson"));
         Assert.Equal(checks + 1, Count("T_CheckPerson"));
         Assert.Equal(new object[] { "测试乙", "", "" }, Last("T_CheckPerson").ItemArray.Skip(2).Take(3));
@@ -121,11 +130,13 @@ public class CheckTests
                 details.Show();
                 Assert.Contains("【核查时间】2020-01-01 08:00:00", W.Field<TextBox>(details, "textBoxDetails").Text);
             }
-            // Today's records go, the old one stays.
+            // Today's records go from page 2, the old one stays and is shown on page 1.
+            W.Call(list, "buttonNext_Click", list, EventArgs.Empty);
             W.Answer(W.Dialog<FormCheckClearup>(f => W.Call(f, "menuItemOK_Click")), W.Message(shown, DialogResult.Yes), W.Message(shown));
             W.Call(list, "menuItemClearup_Click");
             Assert.Equal("截止目前,您已核查 1 人", W.Field<Label>(list, "labelTitle").Text);
             Assert.Equal("测试旧", W.Grid(list, "dataGridCheck").Rows[0]["F_Name"]);
+            Assert.Equal("1/1", W.Field<Label>(list, "labelPageNum").Text);
         }
         SQLite.executeNonQuery(MyConst.DB_CHECK, null, "DELETE FROM T_CheckPerson");
     }

@@ -256,6 +256,9 @@ public class WeldaVexTests
     
             Assert.True(FocusPerson.delFocus(row["F_ID"]));
             Assert.Equal(before, Count(MyConst.DB_FOCUS, count));
+            // Deleting it again removes no row, so the count stays.
+            FocusPerson.delFocus(row["F_ID"]);
+            Assert.Equal(before, Count(MyConst.DB_FOCUS, count));
         }
         finally { SQLite.executeNonQuery(MyConst.DB_FOCUS, null, "DELETE FROM Focus WHERE F_NAME='测试周'"); }
     }

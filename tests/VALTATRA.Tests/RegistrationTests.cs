@@ -342,6 +342,18 @@ namespace VALTATRA.Tests
                 Assert.False(f.Menu.MenuItems[1].Enabled);
                 f.Close();
             }
+            // A new station saved, then the run time changed and saved again.
+            using (Frm_Route_Edit f = new Frm_Route_Edit())
+            {
+                f.gID = stopId;
+                Show(f);
+                Set(f, "gRouteId", "130600001"); Set(f, "gRouteName_PY", "BD"); Text(f, "txt_RouteName", "保定");
+                Assert.Equal(new[] { "途经站点信息修改成功。" }, Call(f, "menuItem2_Click"));
+                ((NumericUpDown)Get(f, "numericUpDownSaveDay")).Value = 4;
+                Assert.Equal(new[] { "途经站点信息修改成功。" }, Call(f, "menuItem2_Click"));
+                f.Close();
+            }
+            Assert.Equal("004.30", TRoute.GetRoute(stopId).RunTimeLen);
             using (Frm_Route_List f = new Frm_Route_List())
             {
                 Show(f);

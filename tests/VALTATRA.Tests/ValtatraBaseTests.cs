@@ -396,6 +396,20 @@ namespace VALTATRA.Tests
             });
             Assert.Contains("数据恢复成功,请重新启动软件!", texts);
             Assert.Equal("1", Count(configDb, "SELECT COUNT(0) FROM T_SuiteInfo WHERE F_Name='Before'"));
+
+            // A backup without its database folder fails to restore, and the form can still close.
+            Directory.CreateDirectory(dir + "/备份/20000101/config");
+            ((ComboBox)Get(f, "cbBackupList")).Text = "20000101";
+            texts = Answer(DialogResult.Yes, delegate
+            {
+                Click(f, "buttonRecover_Click");
+                for (int i = 0; i < 60; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            });
+            Directory.Delete(dir + "/备份/20000101", true);
+            Assert.Contains(texts, t => t.StartsWith("数据恢复失败!"));
+            System.ComponentModel.CancelEventArgs closing = new System.ComponentModel.CancelEventArgs();
+            Call(f, "FormBackup_Closing", f, closing);
+            Assert.False(closing.Cancel);
             f.Dispose();
         }
 
