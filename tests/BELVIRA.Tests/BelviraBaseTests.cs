@@ -1,4 +1,4 @@
-// Issue 4: BELVIRA's sign-in, home, users, settings, logs and backup, through the forms.
+// BELVIRA's sign-in, home, users, settings, logs and backup, through the forms.
 using System;
 using System.Collections.Generic;
 using System.Data;

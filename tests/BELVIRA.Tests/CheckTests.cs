@@ -1,4 +1,4 @@
-// Issue 6: checks and alarms (BELVIRA's FormCheck and its record lists, WeldaVex's FormAlarm).
+// Checks and alarms (BELVIRA's FormCheck and its record lists, WeldaVex's FormAlarm).
 using System;
 using System.Collections.Generic;
 using System.Data;

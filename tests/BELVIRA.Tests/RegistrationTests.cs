@@ -1,4 +1,4 @@
-// Issue 5: vehicle, person and article registration (FormCarList and what it opens).
+// Vehicle, person and article registration (FormCarList and what it opens).
 using System;
 using System.Collections.Generic;
 using System.Data;

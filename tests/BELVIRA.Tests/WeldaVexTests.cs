@@ -1,4 +1,4 @@
-// Issue 3: WeldaVex, blacklist management and comparison (FormHome and what it opens, Compare, DicPicker).
+// WeldaVex, blacklist management and comparison (FormHome and what it opens, Compare, DicPicker).
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,5 +1,5 @@
 /*
- * Passenger registration, orders, routes and crew (issue 9) through VALTATRA's own forms, on the
+ * Passenger registration, orders, routes and crew through VALTATRA's own forms, on the
  * test folder's copy of the data. Message boxes are answered by a timer that records their text.
  */
 using System;

@@ -1,5 +1,5 @@
 /*
- * Activation, uploads and time sync (issue 10) through VALTATRA's forms and WS, against the server
+ * Activation, uploads and time sync through VALTATRA's forms and WS, against the server
  * stand-in started on a free loopback port, with Config.xml pointed at it.
  */
 using System;

@@ -1,5 +1,5 @@
 /*
- * VALTATRA's start, login, main screen, passengers, password, settings, backup and exit (issue 8),
+ * VALTATRA's start, login, main screen, passengers, password, settings, backup and exit,
  * through its own forms on the test folder's copy of the data. Message boxes are answered by a
  * timer that records their text.
  */
