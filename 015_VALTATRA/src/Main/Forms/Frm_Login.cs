@@ -43,7 +43,7 @@ namespace VALTATRA.Main.Forms
         {
             // Replaces the designer image with Login.png from the app's image folder; if that file
             // is missing, the Bitmap constructor throws here.
-            Img_Login.Image = (Image)new Bitmap(System.IO.File.OpenRead(Files.getAppDir() + "\\image\\Login.png"));
+            Img_Login.Image = new Bitmap(System.IO.File.OpenRead(Files.getAppDir() + "\\image\\Login.png"));
         }
 
         /// <summary>

@@ -108,11 +108,11 @@ namespace VALTATRA.Main.Forms.Passenger
                     string imgFileName = PublicVar._AppPath + "\\photo\\person\\" + PaId.Substring(13, 8) + "\\" + PaId + ".jpg";
                     if (File.Exists(imgFileName))
                     {
-                        picBoxPersonPhoto.Image = (Image)new Bitmap(new MemoryStream(File.ReadAllBytes(imgFileName)));
+                        picBoxPersonPhoto.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(imgFileName)));
                     }
                     else
                     {
-                        picBoxPersonPhoto.Image = (Image)new Bitmap(File.OpenRead(PublicVar._AppPath + "\\image\\nophoto.png"));
+                        picBoxPersonPhoto.Image = new Bitmap(File.OpenRead(PublicVar._AppPath + "\\image\\nophoto.png"));
                     }
                 }
             }
