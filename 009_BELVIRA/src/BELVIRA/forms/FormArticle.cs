@@ -308,7 +308,6 @@ namespace BELVIRA.forms
                         System.IO.File.Delete(this.articlePhoto1);
                     }
                     this.articlePhoto1 = "";
-                    this.pictureBoxPhoto1.Image = null;
                     this.labelNoPhoto1.Visible = true;
                 }
             }
@@ -354,7 +353,6 @@ namespace BELVIRA.forms
                         System.IO.File.Delete(this.articlePhoto2);
                     }
                     this.articlePhoto2 = "";
-                    this.pictureBoxPhoto2.Image = null;
                     this.labelNoPhoto2.Visible = true;
                 }
             }
@@ -400,7 +398,6 @@ namespace BELVIRA.forms
                         System.IO.File.Delete(this.articlePhoto3);
                     }
                     this.articlePhoto3 = "";
-                    this.pictureBoxPhoto3.Image = null;
                     this.labelNoPhoto3.Visible = true;
                 }
             }
@@ -446,7 +443,6 @@ namespace BELVIRA.forms
                         System.IO.File.Delete(this.articlePhoto4);
                     }
                     this.articlePhoto4 = "";
-                    this.pictureBoxPhoto4.Image = null;
                     this.labelNoPhoto4.Visible = true;
                 }
             }
