@@ -370,9 +370,16 @@ namespace VALTATRA.Main.Forms.Route
             // after the combo box is data-bound, so binding it does not trigger an extra query.
             LoadOrderInfo();
             bindList(this.pageIndex);
-            // With no rows, bindList leaves pageCount at 0 and writes "1/0". It also goes down its
-            // pageIndex == 0 branch and enables Next and Last. This block sets the label back to
-            // "0/0" and disables all four buttons.
+            showEmptyPaging();
+
+        }
+        /// <summary>
+        /// With no rows, bindList leaves pageCount at 0 and writes "1/0". It also goes down its
+        /// pageIndex == 0 branch and enables Next and Last. This sets the label back to "0/0" and
+        /// disables all four buttons.
+        /// </summary>
+        private void showEmptyPaging()
+        {
             if (pageCount == 0)
             {
                 this.lblPageNum.Text = "0/0";
@@ -381,7 +388,6 @@ namespace VALTATRA.Main.Forms.Route
                 this.btnBack_Zd.Enabled = false;
                 this.btnLast_Zd.Enabled = false;
             }
-
         }
         /// <summary>
         /// Resets the paging state and builds the grid's table style once; bindList re-adds the
@@ -752,14 +758,7 @@ namespace VALTATRA.Main.Forms.Route
             }
             pageIndex = 0;
             bindList(pageIndex);
-            if (pageCount == 0)
-            {
-                this.lblPageNum.Text = "0/0";
-                this.btnFirst_Zd.Enabled = false;
-                this.btnNext_Zd.Enabled = false;
-                this.btnBack_Zd.Enabled = false;
-                this.btnLast_Zd.Enabled = false;
-            }
+            showEmptyPaging();
         }
         /// <summary>
         /// KeyPreview is set, so the form receives these keys before the grid. Enter (13) opens
