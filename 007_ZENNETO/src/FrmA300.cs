@@ -133,7 +133,10 @@ namespace ZENNETO {
             this.labelDeptVal.Text = cardInfo.dept;
             this.labelReserveVal.Text = Utils.DateTime.toLong(cardInfo.startDate) + "~";
             this.labelReserveVal.Text += Utils.DateTime.toLong(cardInfo.endDate);
-            pictureBox.Image = new Bitmap((apppDir + "\\temp\\zp.jpg").Replace('\\', '/'));
+            string photo = (apppDir + "\\temp\\zp.jpg").Replace('\\', '/');
+            if (File.Exists(photo)) {
+                pictureBox.Image = new Bitmap(new MemoryStream(File.ReadAllBytes(photo)));
+            }
         }
 
         private void showCardInfo() {
@@ -289,6 +292,7 @@ namespace ZENNETO {
                     ret = 3;
                 }
             } catch {//指令发送失败
+                ret = 3;
             } finally {
                 readCmd = null;//清除读指令
             }
@@ -319,6 +323,7 @@ namespace ZENNETO {
             Process decodePhoto = new Process();
             bool started = false;
             try {
+                File.Delete((apppDir + "\\temp\\zp.jpg").Replace('\\', '/'));//上一张卡的照片不能留给这张卡
                 this.createWlt(cursor, PHOTO_BUF_SIZE);
                 decodePhoto.StartInfo.FileName = "\\WltCE.exe";
                 decodePhoto.Start();
