@@ -332,6 +332,8 @@ impl
 					string text = "";
 					string path = "";
 					int count = dataTable.Rows.Count;
+					list.Add("DELETE FROM T_JCZ_CJARTICLE WHERE F_CARID='" + escapeSql(carId) + "' AND F_INPUTTIME BETWEEN '" + escapeSql(startDate) + "' AND '" + escapeSql(endDate) + "'");
+					SQLite.executeTransaction(MyConst.DB_JCZ, null, list);
 					for (int i = 0; i < count; i++)
 					{
 						text = ((object)dataTable.Rows[i]["F_ARTICLEID"]).ToString().Trim();
@@ -356,8 +358,6 @@ impl
 							File.Delete(path);
 						}
 					}
-					list.Add("DELETE FROM T_JCZ_CJARTICLE WHERE F_CARID='" + escapeSql(carId) + "' AND F_INPUTTIME BETWEEN '" + escapeSql(startDate) + "' AND '" + escapeSql(endDate) + "'");
-					SQLite.executeTransaction(MyConst.DB_JCZ, null, list);
 					num = count;
 					MyLog.v("批量删除物品信息成功,共删除" + count + "条");
 				}

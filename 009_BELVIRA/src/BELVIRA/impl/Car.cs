@@ -462,6 +462,7 @@ namespace BELVIRA.impl
             DataTable dt1 = null;
             DataTable dt2 = null;
             List<string> sqlList = new List<string>();
+            List<string> photoList = new List<string>();
             string sql = "SELECT F_CARID FROM T_JCZ_CJCAR WHERE F_INPUTTIME BETWEEN '" + escapeSql(startDate) + "' AND '" + escapeSql(endDate) + "'";
            
 
@@ -482,24 +483,24 @@ namespace BELVIRA.impl
                         photoFile = MyConst.PHOTO_DIR + "20" + tmpid.Substring(12, 6) + "\\" + tmpid + "z1.jpg";
                         if (System.IO.File.Exists(photoFile))
                         {
-                            System.IO.File.Delete(photoFile);
+                            photoList.Add(photoFile);
                         }
                       
                         photoFile = MyConst.PHOTO_DIR + "20" + tmpid.Substring(12, 6) + "\\" + tmpid + "z2.jpg";
                         if (System.IO.File.Exists(photoFile))
                         {
-                            System.IO.File.Delete(photoFile);
+                            photoList.Add(photoFile);
                         }
 
                         photoFile = MyConst.PHOTO_DIR + "20" + tmpid.Substring(12, 6) + "\\" + tmpid + "z3.jpg";
                         if (System.IO.File.Exists(photoFile))
                         {
-                            System.IO.File.Delete(photoFile);
+                            photoList.Add(photoFile);
                         }
                         photoFile = MyConst.PHOTO_DIR + "20" + tmpid.Substring(12, 6) + "\\" + tmpid + "z4.jpg";
                         if (System.IO.File.Exists(photoFile))
                         {
-                            System.IO.File.Delete(photoFile);
+                            photoList.Add(photoFile);
                         }
                         //检查并删除人员照片
 
@@ -518,7 +519,7 @@ namespace BELVIRA.impl
                                 
                                 if (System.IO.File.Exists(tmpPhotoFilePath))
                                 {
-                                    System.IO.File.Delete(tmpPhotoFilePath);
+                                    photoList.Add(tmpPhotoFilePath);
                                 }
                             }
                         }
@@ -537,25 +538,25 @@ namespace BELVIRA.impl
                                 tmpPhotoFilePath = MyConst.PHOTO_DIR + "20" + tmpGoodsId.Substring(12, 6) + "\\" + tmpGoodsId + "z1.jpg";
                                 if (System.IO.File.Exists(tmpPhotoFilePath))
                                 {
-                                    System.IO.File.Delete(tmpPhotoFilePath);
+                                    photoList.Add(tmpPhotoFilePath);
                                 }
 
                                 tmpPhotoFilePath = MyConst.PHOTO_DIR + "20" + tmpGoodsId.Substring(12, 6) + "\\" + tmpGoodsId + "z2.jpg";
                                 if (System.IO.File.Exists(tmpPhotoFilePath))
                                 {
-                                    System.IO.File.Delete(tmpPhotoFilePath);
+                                    photoList.Add(tmpPhotoFilePath);
                                 }
 
                                 tmpPhotoFilePath = MyConst.PHOTO_DIR + "20" + tmpGoodsId.Substring(12, 6) + "\\" + tmpGoodsId + "z3.jpg";
                                 if (System.IO.File.Exists(tmpPhotoFilePath))
                                 {
-                                    System.IO.File.Delete(tmpPhotoFilePath);
+                                    photoList.Add(tmpPhotoFilePath);
                                 }
 
                                 tmpPhotoFilePath = MyConst.PHOTO_DIR + "20" + tmpGoodsId.Substring(12, 6) + "\\" + tmpGoodsId + "z4.jpg";
                                 if (System.IO.File.Exists(tmpPhotoFilePath))
                                 {
-                                    System.IO.File.Delete(tmpPhotoFilePath);
+                                    photoList.Add(tmpPhotoFilePath);
                                 }
                             }
                         }
@@ -574,6 +575,11 @@ namespace BELVIRA.impl
                         carSqls.Add(paramSql);
                     }
                     SQLite.executeTransaction(MyConst.DB_JCZ, null, carSqls);
+                    //记录删除后再删除照片
+                    foreach (string photo in photoList)
+                    {
+                        System.IO.File.Delete(photo);
+                    }
                     count = total;
                     MyLog.v("批量删除车辆信息成功,共删除" + total + "条");
                 }

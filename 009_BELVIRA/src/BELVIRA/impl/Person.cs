@@ -374,6 +374,8 @@ namespace BELVIRA.impl
                     string id = "";
                     string filePath = "";
                     int count = dt.Rows.Count;
+                    sqlList.Add("DELETE FROM T_JCZ_CJPERSON WHERE F_CARID='" + escapeSql(carId) + "' AND F_INPUTTIME BETWEEN '" + escapeSql(startDate) + "' AND '" + escapeSql(endDate) + "'");
+                    SQLite.executeTransaction(MyConst.DB_JCZ, null, sqlList);
                     for (int i = 0; i < count; i++)
                     {
                         id = dt.Rows[i]["F_PERSONID"].ToString().Trim();
@@ -383,9 +385,6 @@ namespace BELVIRA.impl
                             File.Delete(filePath);
                         }
                     }
-
-                    sqlList.Add("DELETE FROM T_JCZ_CJPERSON WHERE F_CARID='" + escapeSql(carId) + "' AND F_INPUTTIME BETWEEN '" + escapeSql(startDate) + "' AND '" + escapeSql(endDate) + "'");
-                    SQLite.executeTransaction(MyConst.DB_JCZ, null, sqlList);
 
                     result = count;
                     MyLog.v("批量删除人员信息成功,共删除" + count + "条");
