@@ -236,15 +236,23 @@ namespace VALTATRA.Main.Forms.Person
             // The pauses keep each status line readable, and the one-second pause after the result
             // keeps it visible before BtnDelegate clears the label.
             System.Threading.Thread.Sleep(500);
-            GetPersonInfo(person);
-            showMessage("正在保存信息，请稍后......");
-            if (OperPerson.AddPersonInfo(person, personPhoto))
+            try
             {
-                IsSave = true;
-                showMessage("保存信息成功!");
+                GetPersonInfo(person);
+                showMessage("正在保存信息，请稍后......");
+                if (OperPerson.AddPersonInfo(person, personPhoto))
+                {
+                    IsSave = true;
+                    showMessage("保存信息成功!");
+                }
+                else
+                {
+                    showMessage("保存信息失败!");
+                }
             }
-            else
+            catch
             {
+                // An error on this thread would end the program; it is shown as a failed save.
                 showMessage("保存信息失败!");
             }
             System.Threading.Thread.Sleep(1000);
