@@ -156,6 +156,22 @@ public class ReaderTests
     public void OldReader_ReadsCardIntoXmlAndPhoto()
     {
         ReadsCardIntoXmlAndPhoto(new ZENNETO.FrmA300("0", "0", "0"), "读卡成功，请重新放卡，按【F1】键读卡...");
+        // The photo decoder fails on the next read: the last read's photo is not kept for it.
+        PutCard(true);
+        using (Form form = Start(new ZENNETO.FrmA300("0", "0", "0")))
+        {
+            Read(form);
+            Until(() => Status(form) == "读卡成功，请重新放卡，按【F1】键读卡..." && File.Exists(Path.Combine(TEMP, "zp.jpg")));
+            File.Delete("/WltCE.exe");
+            try
+            {
+                Read(form);
+                Until(() => Status(form) == "请重新放卡，按【F1】键读卡...");
+                Assert.False(File.Exists(Path.Combine(TEMP, "zp.jpg")));
+                form.Close();
+            }
+            finally { File.Copy(Path.Combine(App.MyConst.APP_DIR, "WltCE.exe"), "/WltCE.exe", true); }
+        }
     }
 
     [Fact]
@@ -168,6 +184,17 @@ public class ReaderTests
     public void OldReader_NoCardWritesNothing()
     {
         NoCardWritesNothing(new ZENNETO.FrmA300("0", "0", "0"), "未找到卡，请重新放卡，按【F1】键读卡...");
+        // The port is no longer open: the read fails and no card is written.
+        PutCard(true);
+        using (Form form = Start(new ZENNETO.FrmA300("0", "0", "0")))
+        {
+            object port = Get(form, "port");
+            port.GetType().GetMethod("Close").Invoke(port, null);
+            Read(form);
+            Until(() => Status(form) == "读卡失败，请重新放卡，按【F1】键读卡...");
+            Assert.False(File.Exists(Path.Combine(TEMP, "wz.xml")));
+            form.Close();
+        }
     }
 
     [Fact]

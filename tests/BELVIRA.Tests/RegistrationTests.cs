@@ -51,6 +51,19 @@ public class RegistrationTests
         Assert.True((bool)Static(Article, "addNew", article));
     }
 
+    // A batch delete whose transaction fails (here the table refuses deletes) keeps the photo.
+    static void FailedDeleteKeepsPhoto(string table, string id, string photo, Func<int> deleteBatch)
+    {
+        string folder = MyConst.PHOTO_DIR + "20" + id.Substring(12, 6);
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(folder + "\\" + id + photo, "photo");
+        SQLite.executeNonQuery(MyConst.DB_JCZ, null, "CREATE TRIGGER refuse BEFORE DELETE ON " + table + " BEGIN SELECT RAISE(ABORT, 'disk full'); END");
+        try { Assert.Equal(-1, deleteBatch()); }
+        finally { SQLite.executeNonQuery(MyConst.DB_JCZ, null, "DROP TRIGGER refuse"); }
+        Assert.True(File.Exists(folder + "\\" + id + photo));
+        File.Delete(folder + "\\" + id + photo);
+    }
+
     // Acts on the modal dialogs a job opens, in order: each step waits for the topmost modal form
     // to be of its kind, then acts on it outside the timer (the act may open the next dialog).
     static void Answer(params Func<Form, Action>[] steps)
@@ -197,6 +210,7 @@ public class RegistrationTests
         Assert.Equal(Id("W", 2), SQLite.executeScalar(MyConst.DB_JCZ, null, "SELECT F_CARID FROM T_JCZ_CJCAR"));
         Assert.Equal(0, Count("SELECT COUNT(0) FROM T_JCZ_CJPERSON"));
         Assert.Equal(0, Count("SELECT COUNT(0) FROM T_JCZ_CJARTICLE"));
+        FailedDeleteKeepsPhoto("T_JCZ_CJCAR", Id("W", 2), "z1.jpg", () => (int)Static(Car, "deleteBatch", "20150301000000", "20150331235959"));
     }
 
     [Fact]
@@ -217,6 +231,7 @@ public class RegistrationTests
         }
         Assert.Equal(2, Count("SELECT COUNT(0) FROM T_JCZ_CJARTICLE"));
         Assert.Equal(0, Count("SELECT COUNT(0) FROM T_JCZ_CJARTICLE WHERE F_ARTICLEID='" + Id("G", 1) + "'"));
+        FailedDeleteKeepsPhoto("T_JCZ_CJARTICLE", Id("G", 3), "z1.jpg", () => (int)Static(Article, "deleteBatch", Id("W", 2), "20150101000000", "20150131235959"));
     }
 
     [Fact]
@@ -270,6 +285,7 @@ public class RegistrationTests
         }
         Assert.Equal(1, BELVIRA.impl.Person.deleteBatch(carId, "20150101000000", "20150131235959"));
         Assert.Equal(1, Count("SELECT COUNT(0) FROM T_JCZ_CJPERSON"));
+        FailedDeleteKeepsPhoto("T_JCZ_CJPERSON", Id("P", 2), ".jpg", () => BELVIRA.impl.Person.deleteBatch(carId, "20150301000000", "20150331235959"));
     }
 
     [Fact]

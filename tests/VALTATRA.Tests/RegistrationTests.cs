@@ -240,6 +240,17 @@ namespace VALTATRA.Tests
                 MenuItem save = (MenuItem)Get(f, "menuManage");
                 for (int i = 0; i < 200 && !save.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                 Assert.True(f.IsSave);
+                // A save that the database refuses is reported as failed, and the menus come back.
+                SQLite.executeNonQuery(passengerDb, "CREATE TRIGGER refuse BEFORE INSERT ON T_Person BEGIN SELECT RAISE(ABORT, 'disk full'); END");
+                try
+                {
+                    Text(f, "txt_CardId", "370102199512120042");
+                    Text(f, "txt_Name", "ZhouBa");
+                    Call(f, "menuManage_Click");
+                    for (int i = 0; i < 200 && !save.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    Assert.True(save.Enabled);
+                }
+                finally { SQLite.executeNonQuery(passengerDb, "DROP TRIGGER refuse"); }
                 f.Close();
             }
             Dictionary<string, string> row = SQLite.getSingleRecord(passengerDb, "SELECT * FROM T_Person WHERE F_ORDER_ID='" + PersonPublic.OrderId + "'");
@@ -248,6 +259,7 @@ namespace VALTATRA.Tests
             Assert.Equal("19951212", row["F_BIRTHDAY"]);
             Assert.Equal("370102", row["F_REGION"]);
             Assert.True(File.Exists(PublicVar._AppPath + "/photo/person" + row["F_PHOTOPATH"].Replace('\\', '/')));
+            Assert.Equal("0", Scalar(passengerDb, "SELECT COUNT(0) FROM T_Person WHERE F_NAME='ZhouBa'"));
             Environment.SetEnvironmentVariable("CAMERA_PICTURE", setting);
         }
 
