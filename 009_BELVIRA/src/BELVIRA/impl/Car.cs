@@ -561,9 +561,14 @@ namespace BELVIRA.impl
                             }
                         }
                     }
-                    SQLite.executeTransaction(MyConst.DB_JCZ, null, sqlList);
-                    //删除车辆及其物品
-                    List<ParamSQL> carSqls = new List<ParamSQL>(2);
+                    //删除车辆相关人员,车辆及其物品,同一事务
+                    List<ParamSQL> carSqls = new List<ParamSQL>(sqlList.Count + 2);
+                    foreach (string personSql in sqlList)
+                    {
+                        ParamSQL paramSql = new ParamSQL();
+                        paramSql.sql = personSql;
+                        carSqls.Add(paramSql);
+                    }
                     string[] deletes = { "DELETE FROM T_JCZ_CJARTICLE WHERE F_CARID IN (SELECT F_CARID FROM T_JCZ_CJCAR WHERE F_INPUTTIME BETWEEN @start AND @end)",
                         "DELETE FROM T_JCZ_CJCAR WHERE F_INPUTTIME BETWEEN @start AND @end" };
                     foreach (string delete in deletes)
