@@ -210,7 +210,9 @@ public class RegistrationTests
         Assert.Equal(Id("W", 2), SQLite.executeScalar(MyConst.DB_JCZ, null, "SELECT F_CARID FROM T_JCZ_CJCAR"));
         Assert.Equal(0, Count("SELECT COUNT(0) FROM T_JCZ_CJPERSON"));
         Assert.Equal(0, Count("SELECT COUNT(0) FROM T_JCZ_CJARTICLE"));
+        AddPerson(Id("P", 2), Id("W", 2), "20150301080000");
         FailedDeleteKeepsPhoto("T_JCZ_CJCAR", Id("W", 2), "z1.jpg", () => (int)Static(Car, "deleteBatch", "20150301000000", "20150331235959"));
+        Assert.Equal(1, Count("SELECT COUNT(0) FROM T_JCZ_CJPERSON"));
     }
 
     [Fact]
